@@ -12,6 +12,13 @@ namespace Client
         public int cy;
     }
 
+    [StructLayout(LayoutKind.Sequential)]
+    internal struct POINT
+    {
+        public int x;
+        public int y;
+    }
+
     public enum XLinkType
     {
         None, Internet, Document, Glossary, TOC

@@ -318,9 +318,9 @@ namespace Client
     /// Each reference list returns null if the call throws; the connection state is not touched
     /// here.
     /// </summary>
-    public DocTypesItem[] GetSpravDocTypes()
+    public AS.DocTypesItem[] GetSpravDocTypes()
     {
-      DocTypesItem[] docTypesList = null;
+      AS.DocTypesItem[] docTypesList = null;
 
       try
       {
@@ -336,9 +336,9 @@ namespace Client
       return docTypesList;
     }
 
-    public PartsItem[] GetSpravParts()
+    public AS.PartsItem[] GetSpravParts()
     {
-      PartsItem[] partsList = null;
+      AS.PartsItem[] partsList = null;
 
       try
       {
@@ -354,9 +354,9 @@ namespace Client
       return partsList;
     }
 
-    public StatusItem[] GetSpravStatus()
+    public AS.StatusItem[] GetSpravStatus()
     {
-      StatusItem[] statusList = null;
+      AS.StatusItem[] statusList = null;
 
       try
       {
@@ -424,9 +424,9 @@ namespace Client
 
       return pressList;
     }
-    public WordsItem[] GetSpravWords()
+    public AS.WordsItem[] GetSpravWords()
     {
-      WordsItem[] wordsList = null;
+      AS.WordsItem[] wordsList = null;
 
       try
       {
@@ -442,9 +442,9 @@ namespace Client
       return wordsList;
     }
 
-    public RazdelItem[] GetSpravRazdel()
+    public AS.RazdelItem[] GetSpravRazdel()
     {
-      RazdelItem[] razdelList = null;
+      AS.RazdelItem[] razdelList = null;
 
       try
       {

@@ -1,14 +1,5 @@
 namespace Client
 {
-    public enum SearchQueryField
-    {
-        None,     //нет
-        And,      //И
-        Or,       //Или
-        Контекст, //Контекст
-        Рядом,    //Рядом
-        Папка     //Папка
-    }
  
     public class CompositionItem
     {

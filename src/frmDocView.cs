@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using AODL.Document.Content.Tables;
 using Client.AS;
 using OdfEditor.EditorCore.Api;
-using Tools;
 
 namespace Client
 {
@@ -1049,7 +1048,7 @@ namespace Client
                 {
                     //Скорее всего связь по сети прервана
 
-                    if (!Tools.Tools.PingServer("ya.ru"))
+                    if (!Tools.PingServer("ya.ru"))
                     {
                         Global.nc.ConnectionState.Connected = false;
                         if (CbLogin != null)
@@ -1132,7 +1131,7 @@ namespace Client
                 }
                 catch (Exception ex)
                 {
-                    Tools.Tools.WriteLog("Error", "Error OpenDoc # " + doc_id + "; - " + ex.Message);
+                    Tools.WriteLog("Error", "Error OpenDoc # " + doc_id + "; - " + ex.Message);
                 }
             }
 
@@ -1150,7 +1149,7 @@ namespace Client
                 }
                 catch (Exception ex)
                 {
-                    Tools.Tools.WriteLog("Error", "Error OpenDoc # " + doc_id + "; - " + ex.Message);
+                    Tools.WriteLog("Error", "Error OpenDoc # " + doc_id + "; - " + ex.Message);
                 }
             }
 
@@ -1768,7 +1767,7 @@ namespace Client
             catch (Exception exception)
             {
                 name = pageSettings.PrinterSettings.PrinterName;
-                Tools.Tools.ExceptionHandler(exception);
+                Tools.ExceptionHandler(exception);
             }
 
             return name;

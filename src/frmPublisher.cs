@@ -6,8 +6,6 @@ using System.Drawing.Drawing2D;
 using System.IO.Compression;
 using System.Windows.Forms;
 
-using Client.DAL;
-using Client.Layout;
 using Client.AS;
 
 namespace Client
