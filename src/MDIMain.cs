@@ -1563,6 +1563,7 @@ namespace Client
                 else
                     Global.IsDemo = false;
                 ShowMenuForm();
+                CheckControlItems();
             }
         }
         private void Logout()
