@@ -36,6 +36,27 @@ namespace Client
 
         #endregion
 
+        /// <summary>
+        /// One open tab: the document, the first visible paragraph of each side and the words to
+        /// highlight.
+        /// </summary>
+        public class DocItem
+        {
+            public AS.DocItem Item;
+            public int Position1;
+            public int Position2;
+            public List<string> HilightList;
+            public bool isHighLighted;
+
+            public DocItem(AS.DocItem item, int position1, int position2, List<string> hilightList)
+            {
+                Item = item;
+                Position1 = position1;
+                Position2 = position2;
+                HilightList = hilightList;
+            }
+        }
+
         #region Переменные
 
         private List<DocItem> docList = new List<DocItem>();
