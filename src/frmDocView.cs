@@ -54,6 +54,8 @@ namespace Client
                 Position1 = position1;
                 Position2 = position2;
                 HilightList = hilightList;
+                // a document opened from a keyword search shows its keywords marked
+                isHighLighted = true;
             }
         }
 
