@@ -1,0 +1,187 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Client;
+using Xunit;
+
+namespace Client
+{
+    // The search form loads its images under the namespace of its MDI parent (MDIMain in the
+    // program), so the window that hosts it in the tests lives in namespace Client too.
+    class TestMainWindow : Form
+    {
+        public TestMainWindow() { IsMdiContainer = true; }
+    }
+}
+
+namespace Client.Tests
+{
+    [Collection("Global state")]
+    public class ExtSearchTests : IDisposable
+    {
+        readonly TestMainWindow main = new TestMainWindow();
+        readonly frmExtSearch form;
+        // Errors raised inside a dialog's message loop; kept, so that none pops up a window.
+        readonly List<Exception> dialogErrors = new List<Exception>();
+
+        public ExtSearchTests()
+        {
+            Global.SpravParts.Items.Add(new PartsItem { Id = 1, Name = "Россия" });
+            Global.SpravParts.Items.Add(new PartsItem { Id = 2, Name = "France" });
+            Application.ThreadException += OnDialogError;
+            form = new frmExtSearch();
+            main.Show();
+            form.MdiParent = main;
+            form.Show();
+        }
+
+        public void Dispose()
+        {
+            Application.ThreadException -= OnDialogError;
+            main.Dispose();
+            Global.SpravParts.Items.Clear();
+        }
+
+        void OnDialogError(object sender, System.Threading.ThreadExceptionEventArgs e) { dialogErrors.Add(e.Exception); }
+
+        [Fact]
+        public void SendHandsTheQueryFilledInThePickersToTheServerAndOnToTheDocList()
+        {
+            PickJurisdictions("France");
+            Pick<frmAddKeyword>("elLKeywordsRes", dlg =>
+            {
+                Find<TextBox>(dlg, "elTextBoxQuickSearch").Text = "налог";
+                Find<Button>(dlg, "elButtonAddTab1").PerformClick();
+            });
+
+            AS.SearchQuery shown = null;
+            form.CbShowDocList = (result, query, ctrl) => shown = query;
+            string soapAction = null;
+            using (HttpListener server = Listen())
+            {
+                Task answer = Task.Run(() => soapAction = AnswerFindDocuments(server));
+                Click(Find<Control>(form, "bAccept"));
+                answer.Wait(5000);
+            }
+            Global.nc.ConnectionState.Connected = false;
+
+            Assert.Equal("\"http://site.ru/FindDocuments\"", soapAction);
+            Assert.Equal(new[] { 2 }, shown.Part);
+            Assert.Equal("налог", shown.Txt);
+            Assert.Equal(1, shown.Visible);
+            // Until Program.cs is built, Client is a library: the keyword dialog's Load stops at
+            // its images, which it finds through the entry point.
+            Assert.All(dialogErrors, ex => Assert.Contains("frmAddKeyword.SetImages", ex.StackTrace));
+        }
+
+        [Fact]
+        public void ClearEmptiesTheQuery()
+        {
+            PickJurisdictions("France");
+            Find<TextBox>(form, "tbTitle").Text = "кодекс";
+
+            Click(Find<Control>(form, "ELBClearAll"));
+
+            AS.SearchQuery query = Query();
+            Assert.Null(query.Part);
+            Assert.Null(query.Name);
+            Assert.Empty(Find<ELLabel>(form, "ELLJurisdictionRes").List);
+            Assert.Equal("", Find<TextBox>(form, "tbTitle").Text);
+        }
+
+        [Fact]
+        public void CancelInAPickerLeavesTheQueryAsItWas()
+        {
+            PickJurisdictions("France");
+
+            Pick<frmJurisdiction>("ELLJurisdiction", dlg =>
+            {
+                Find<ListBox>(dlg, "elListBox1").SelectedIndex = 0;
+                Find<Button>(dlg, "buttonCancel").PerformClick();
+            });
+
+            Assert.Equal(new[] { 2 }, Query().Part);
+            Assert.Empty(dialogErrors);
+        }
+
+        void PickJurisdictions(params string[] names)
+        {
+            Pick<frmJurisdiction>("ELLJurisdiction", dlg =>
+            {
+                ListBox list = Find<ListBox>(dlg, "elListBox1");
+                foreach (string name in names)
+                    list.SelectedItem = list.Items.Cast<ELListBoxItem>().First(i => i.Text == name);
+                Find<Button>(dlg, "buttonAdd").PerformClick();
+            });
+        }
+
+        // Clicks a link of the search form; once its dialog is up, acts in it as the user would.
+        void Pick<T>(string link, Action<T> inDialog) where T : Form
+        {
+            Exception failed = null;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                timer.Stop();
+                T dlg = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                try { inDialog(dlg); }
+                catch (Exception ex) { failed = ex; if (dlg != null) dlg.DialogResult = DialogResult.Cancel; }
+            };
+            timer.Start();
+            Click(Find<Control>(form, link));
+            if (failed != null) throw failed;
+        }
+
+        static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        AS.SearchQuery Query()
+        {
+            return (AS.SearchQuery)typeof(frmExtSearch).GetField("query", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        // Stands in for the server of this one call: the session goes on, and no documents.
+        HttpListener Listen()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            HttpListener server = new HttpListener();
+            server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            server.Start();
+            Global.nc = new NetCore(main);
+            Global.nc.WS.Url = "http://127.0.0.1:" + port + "/service1.asmx";
+            return server;
+        }
+
+        static string AnswerFindDocuments(HttpListener server)
+        {
+            HttpListenerContext call = server.GetContext();
+            new StreamReader(call.Request.InputStream).ReadToEnd();
+            byte[] body = Encoding.UTF8.GetBytes(
+                "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" +
+                "<FindDocumentsResponse xmlns=\"http://site.ru/\"><FindDocumentsResult>" +
+                "<UserStatus><Connected>true</Connected></UserStatus><TotalDocs>0</TotalDocs>" +
+                "</FindDocumentsResult></FindDocumentsResponse></soap:Body></soap:Envelope>");
+            call.Response.ContentType = "text/xml; charset=utf-8";
+            call.Response.OutputStream.Write(body, 0, body.Length);
+            call.Response.Close();
+            return call.Request.Headers["SOAPAction"];
+        }
+    }
+}
