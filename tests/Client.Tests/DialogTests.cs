@@ -1,9 +1,6 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using Client;
 using Xunit;
@@ -59,27 +56,14 @@ namespace Client.Tests
             }
         }
 
-        // --- Tests against the stand-in server (stubs/Server, Part 3). They are skipped while
-        // --- neither CLIENT_TEST_SERVER_URL is set nor stubs/Server/bin/Debug/net48/Server.exe is built.
-
-        static NetCore Connect(out AS.OnLogin info)
-        {
-            Global.Options.Address.Clear();
-            Global.Options.Address.Add(StandInServer.Url);
-            NetCore nc = new NetCore(null);
-            info = nc.Login("user", "user", "hw", "hash");
-            Assert.True(nc.ConnectionState.Connected, nc.ConnectionState.Message);
-            return nc;
-        }
-
-        [ServerFact]
+        [Fact]
         public void UpdateSpravWritesStaleListsRaisesVersionsAndLeavesCurrentListAlone()
         {
             Global.DataFolderPath = dir;
             Global.Options.dbIndex = 0;
             Global.Options.dbPref = "";
             AS.OnLogin info;
-            NetCore nc = Connect(out info);
+            NetCore nc = StandInServer.Connect(out info);
             Global.Options.Part_Ver = Global.Options.Status_Ver = Global.Options.Orgs_Ver = Global.Options.OrgsReg_Ver = 0;
             Global.Options.Press_Ver = Global.Options.Words_Ver = 0;
             // the document types are current: same version, file present
@@ -96,73 +80,18 @@ namespace Client.Tests
                 new[] { Global.Options.Part_Ver, Global.Options.Status_Ver, Global.Options.Orgs_Ver, Global.Options.OrgsReg_Ver, Global.Options.Press_Ver, Global.Options.Words_Ver });
         }
 
-        [ServerFact]
+        [Fact]
         public void LoadDocReturnsDocumentWithContent()
         {
             AS.OnLogin info;
-            Global.nc = Connect(out info);
-            // any document the server has: the first of an empty query
-            int id = Global.nc.FindDocuments(new AS.SearchQuery()).Items[0].Id;
+            Global.nc = StandInServer.Connect(out info);
+            int id = 7;
 
             using (frmLoadDoc f = new frmLoadDoc(id))
             {
                 Assert.Equal(DialogResult.OK, f.ShowDialog());
                 Assert.Equal(id, f.DocEntry.DocItem.Id);
                 Assert.NotEmpty(f.DocEntry.DocItem.Content);
-            }
-        }
-    }
-
-    public sealed class ServerFactAttribute : FactAttribute
-    {
-        public ServerFactAttribute()
-        {
-            if (StandInServer.Available == false)
-                Skip = "stand-in server not available: set CLIENT_TEST_SERVER_URL or build stubs/Server";
-        }
-    }
-
-    /// <summary>
-    /// The server at CLIENT_TEST_SERVER_URL, or stubs/Server started once on a free port and
-    /// stopped when the tests end.
-    /// </summary>
-    static class StandInServer
-    {
-        static readonly string EnvUrl = Environment.GetEnvironmentVariable("CLIENT_TEST_SERVER_URL");
-        static readonly string Exe = FindExe();
-        static string url;
-
-        public static bool Available { get { return !String.IsNullOrEmpty(EnvUrl) || File.Exists(Exe); } }
-
-        static string FindExe()
-        {
-            string d = AppDomain.CurrentDomain.BaseDirectory;
-            while (d != null && !File.Exists(Path.Combine(d, "Client.csproj")))
-                d = Path.GetDirectoryName(d.TrimEnd(Path.DirectorySeparatorChar));
-            return d == null ? "" : Path.Combine(d, "stubs", "Server", "bin", "Debug", "net48", "Server.exe");
-        }
-
-        public static string Url
-        {
-            get
-            {
-                if (!String.IsNullOrEmpty(EnvUrl)) return EnvUrl;
-                if (url != null) return url;
-                TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-                Process server = Process.Start(new ProcessStartInfo("mono", "\"" + Exe + "\" " + port) { UseShellExecute = false });
-                EventHandler stop = (s, e) => { if (!server.HasExited) server.Kill(); };
-                AppDomain.CurrentDomain.DomainUnload += stop;
-                AppDomain.CurrentDomain.ProcessExit += stop;
-                for (int i = 0; i < 100; i++)
-                {
-                    try { new TcpClient("127.0.0.1", port).Close(); break; }
-                    catch (SocketException) { System.Threading.Thread.Sleep(100); }
-                }
-                url = "http://127.0.0.1:" + port + "/service1.asmx";
-                return url;
             }
         }
     }
