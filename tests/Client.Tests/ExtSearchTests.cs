@@ -1,12 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
-using System.Text;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using Client;
 using Xunit;
@@ -33,8 +28,9 @@ namespace Client.Tests
 
         public ExtSearchTests()
         {
-            Global.SpravParts.Items.Add(new PartsItem { Id = 1, Name = "Россия" });
-            Global.SpravParts.Items.Add(new PartsItem { Id = 2, Name = "France" });
+            // the jurisdictions of the stand-in server's data
+            Global.SpravParts.Items.Add(new PartsItem { Id = 1, Name = "Греция" });
+            Global.SpravParts.Items.Add(new PartsItem { Id = 2, Name = "Кипр" });
             Application.ThreadException += OnDialogError;
             form = new frmExtSearch();
             main.Show();
@@ -52,30 +48,27 @@ namespace Client.Tests
         void OnDialogError(object sender, System.Threading.ThreadExceptionEventArgs e) { dialogErrors.Add(e.Exception); }
 
         [Fact]
-        public void SendHandsTheQueryFilledInThePickersToTheServerAndOnToTheDocList()
+        public void SendRunsTheQueryFilledInThePickersAndShowsTheMatchingDocuments()
         {
-            PickJurisdictions("France");
+            AS.OnLogin info;
+            Global.nc = StandInServer.Connect(out info);
+            PickJurisdictions("Кипр");
             Pick<frmAddKeyword>("elLKeywordsRes", dlg =>
             {
-                Find<TextBox>(dlg, "elTextBoxQuickSearch").Text = "налог";
+                Find<TextBox>(dlg, "elTextBoxQuickSearch").Text = "данных";
                 Find<Button>(dlg, "elButtonAddTab1").PerformClick();
             });
 
-            AS.SearchQuery shown = null;
-            form.CbShowDocList = (result, query, ctrl) => shown = query;
-            string soapAction = null;
-            using (HttpListener server = Listen())
-            {
-                Task answer = Task.Run(() => soapAction = AnswerFindDocuments(server));
-                Click(Find<Control>(form, "bAccept"));
-                answer.Wait(5000);
-            }
+            AS.SearchResult found = null;
+            AS.SearchQuery sent = null;
+            form.CbShowDocList = (result, query, ctrl) => { found = result; sent = query; };
+            Click(Find<Control>(form, "bAccept"));
             Global.nc.ConnectionState.Connected = false;
 
-            Assert.Equal("\"http://site.ru/FindDocuments\"", soapAction);
-            Assert.Equal(new[] { 2 }, shown.Part);
-            Assert.Equal("налог", shown.Txt);
-            Assert.Equal(1, shown.Visible);
+            Assert.Equal(new[] { 2 }, sent.Part);
+            Assert.Equal("данных", sent.Txt);
+            Assert.Equal(1, found.TotalDocs);
+            Assert.Equal(5, found.Items[0].Id);
             // Until Program.cs is built, Client is a library: the keyword dialog's Load stops at
             // its images, which it finds through the entry point.
             Assert.All(dialogErrors, ex => Assert.Contains("frmAddKeyword.SetImages", ex.StackTrace));
@@ -84,7 +77,7 @@ namespace Client.Tests
         [Fact]
         public void ClearEmptiesTheQuery()
         {
-            PickJurisdictions("France");
+            PickJurisdictions("Кипр");
             Find<TextBox>(form, "tbTitle").Text = "кодекс";
 
             Click(Find<Control>(form, "ELBClearAll"));
@@ -99,7 +92,7 @@ namespace Client.Tests
         [Fact]
         public void CancelInAPickerLeavesTheQueryAsItWas()
         {
-            PickJurisdictions("France");
+            PickJurisdictions("Кипр");
 
             Pick<frmJurisdiction>("ELLJurisdiction", dlg =>
             {
@@ -152,36 +145,6 @@ namespace Client.Tests
         AS.SearchQuery Query()
         {
             return (AS.SearchQuery)typeof(frmExtSearch).GetField("query", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        // Stands in for the server of this one call: the session goes on, and no documents.
-        HttpListener Listen()
-        {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            HttpListener server = new HttpListener();
-            server.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            server.Start();
-            Global.nc = new NetCore(main);
-            Global.nc.WS.Url = "http://127.0.0.1:" + port + "/service1.asmx";
-            return server;
-        }
-
-        static string AnswerFindDocuments(HttpListener server)
-        {
-            HttpListenerContext call = server.GetContext();
-            new StreamReader(call.Request.InputStream).ReadToEnd();
-            byte[] body = Encoding.UTF8.GetBytes(
-                "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" +
-                "<FindDocumentsResponse xmlns=\"http://site.ru/\"><FindDocumentsResult>" +
-                "<UserStatus><Connected>true</Connected></UserStatus><TotalDocs>0</TotalDocs>" +
-                "</FindDocumentsResult></FindDocumentsResponse></soap:Body></soap:Envelope>");
-            call.Response.ContentType = "text/xml; charset=utf-8";
-            call.Response.OutputStream.Write(body, 0, body.Length);
-            call.Response.Close();
-            return call.Request.Headers["SOAPAction"];
         }
     }
 }

@@ -1,4 +1,6 @@
+using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -31,6 +33,35 @@ namespace Client.Tests
                 Assert.Contains("house", shown);
                 Assert.Contains("дом", shown);
                 Assert.Contains("жилое здание", shown);
+            }
+        }
+
+        [Fact]
+        public void ContentsLinkClickedOpensThatPlaceOfTheDocument()
+        {
+            AS.OnLogin info;
+            NetCore nc = StandInServer.Connect(out info);
+            byte[] contents = nc.GetDocument(7, false).DocItem.OOgl;
+
+            using (Form host = new Form { Size = new Size(600, 400) })
+            {
+                frmComments comments = new frmComments(contents, new Rectangle(0, 0, 500, 300));
+                int shownId = 0;
+                string shownBookmark = null;
+                comments.CbShowDocView = (id, thematics, keywords, bookmark) => { shownId = id; shownBookmark = bookmark; };
+                host.Controls.Add(comments);
+                host.Show();
+                comments.Show();
+                Application.DoEvents();
+
+                // a click on the first entry of the contents
+                OdfEditor.Editor editor = FormHelpers.Find<OdfEditor.Editor>(comments);
+                MouseEventArgs at = new MouseEventArgs(MouseButtons.Left, 1, 12, 12, 0);
+                foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+                    typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { at });
+
+                Assert.Equal(7, shownId);
+                Assert.Equal("art1", shownBookmark);
             }
         }
     }
