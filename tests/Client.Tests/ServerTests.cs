@@ -3,6 +3,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Client.Tests
@@ -78,6 +79,11 @@ namespace Client.Tests
                 Thread.Sleep(50);
             Assert.False(nc.ConnectionState.Connected);
             Assert.Contains("Сеанс", nc.ConnectionState.Message);
+            // the user reads the message and closes it
+            Form message = null;
+            for (int i = 0; i < 100 && message == null; i++, Thread.Sleep(50))
+                message = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+            message.Invoke(new Action(message.Close));
         }
     }
 }
