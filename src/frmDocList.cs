@@ -526,7 +526,8 @@ namespace Client
                     contextMenuStrip1.Items.Add(new ToolStripMenuItem(Localizable.ContextMenu.Delete[Localizable.lang],
                         ResourceImage("Delete_16x16.png"), new EventHandler(OnDelete)));
                 }
-                if (docListType == DocListTypes.Favorite)
+                // A right click on the empty part of the tree leaves no folder selected.
+                if (docListType == DocListTypes.Favorite && elFavorite.SelectedNode != null)
                 {
                     contextMenuStrip1.Items.Add(new ToolStripSeparator());
                     // A document is watched in the folder it is listed in, so the same document
