@@ -350,7 +350,7 @@ namespace Client
             this.elGrid1.CellMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.elGrid1_CellMouseClick);
             this.elGrid1.CellMouseLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.elGrid1_CellMouseLeave);
             this.elGrid1.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.elGrid1_CellMouseDown);
-            this.elGrid1.CellMouseEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.elGrid1_CellMouseEnter);
+            this.elGrid1.CellMouseMove += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.elGrid1_CellMouseMove);
             this.elGrid1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.elGrid1_KeyDown);
             this.elGrid1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.elGrid1_MouseDown);
             this.elGrid1.Resize += new System.EventHandler(this.elGrid1_Resize);
@@ -1348,7 +1348,11 @@ namespace Client
             }
         }
 
-        private void elGrid1_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
+        /// <summary>
+        /// The hand is set on every move over the selected row, not only on entering it, because
+        /// Mono's grid puts its own cursor back on each mouse move.
+        /// </summary>
+        private void elGrid1_CellMouseMove(object sender, DataGridViewCellMouseEventArgs e)
         {
             if (elGrid1.SelectedRows.Count > 0 && e.RowIndex == elGrid1.SelectedRows[0].Index)
             {
