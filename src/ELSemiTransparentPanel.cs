@@ -39,7 +39,7 @@ namespace Client
         public override string Text
         {
             set { _text = value; }
-            get { return _text; }
+            get { return _text ?? ""; }
         }
         #endregion
 
