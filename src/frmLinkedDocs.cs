@@ -374,7 +374,7 @@ namespace Client
             this.elGrid1.CellMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.elGrid1_CellMouseClick_1);
             this.elGrid1.CellMouseLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.elGrid1_CellMouseLeave);
             this.elGrid1.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.elGrid1_CellMouseDown);
-            this.elGrid1.CellMouseEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.elGrid1_CellMouseEnter);
+            this.elGrid1.CellMouseMove += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.elGrid1_CellMouseMove);
             this.elGrid1.Resize += new System.EventHandler(this.elGrid1_Resize);
             this.elGrid1.SelectionChanged += new System.EventHandler(this.elGrid1_SelectionChanged);
             // 
@@ -1930,9 +1930,10 @@ namespace Client
 
         /// <summary>
         /// The hand cursor appears only over the selected row. This is what tells the click handler
-        /// the row can be opened.
+        /// the row can be opened. It is set on every move, because Mono's grid puts its own cursor
+        /// back on each mouse move.
         /// </summary>
-        private void elGrid1_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
+        private void elGrid1_CellMouseMove(object sender, DataGridViewCellMouseEventArgs e)
         {
             if (elGrid1.SelectedRows.Count > 0 && e.RowIndex == elGrid1.SelectedRows[0].Index)
             {
