@@ -168,7 +168,7 @@ namespace Client
 
                 //Запуск updater
                 Application.Exit();
-                Process.Start("updater.exe", Global.DataFolderPath);
+                Process.Start("updater.exe", "\"" + Global.DataFolderPath + "\"");
             }
 
 
