@@ -106,7 +106,7 @@ namespace Client //Не изменять!
             public static String[] Vertical = { "Вертикально", "Vertical" };
             public static String[] Help = { "Помощь", "Help" };
             public static String[] Info = { "Справка", "Help Contents" };
-            public static String[] Title = { "Пользовательская лицезия", "User License" };
+            public static String[] Title = { "Пользовательская лицензия", "User License" };
             public static String[] Support = { "Служба поддержки", "Support" };
             public static String[] About = { "О программе", "About IXVEBEX" };
         }
