@@ -48,7 +48,7 @@ namespace Client
         /// </summary>
         public bool StartNewVersionInDataFolder()
         {
-            string execFile = Application.ExecutablePath.Substring(Application.ExecutablePath.LastIndexOf('\\') + 1);
+            string execFile = Path.GetFileName(Application.ExecutablePath);
             string newVersion = Global.DataFolderPath + "\\" + execFile;
 
             if (File.Exists(newVersion))
