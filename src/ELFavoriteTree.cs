@@ -416,7 +416,8 @@ namespace Client
             int id = ToInt(node.Tag);
 
             //удаляем данный узел
-            Nodes.Remove(node);
+            // The node may sit below a folder, not in the tree's top-level Nodes.
+            node.Remove();
             if (id > 0)
             {
                 list.RemoveItemById(id);
