@@ -80,9 +80,7 @@ namespace Client.Tests
             Assert.False(nc.ConnectionState.Connected);
             Assert.Contains("Сеанс", nc.ConnectionState.Message);
             // the user reads the message and closes it
-            Form message = null;
-            for (int i = 0; i < 100 && message == null; i++, Thread.Sleep(50))
-                message = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+            Form message = MainWindow.WaitForMessageBox();
             message.Invoke(new Action(message.Close));
         }
     }

@@ -1,0 +1,83 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Client.Tests
+{
+    [Collection("Global state")]
+    public class AfterLoginTests
+    {
+        [Fact]
+        public void WatchedDocumentWithANewLinkIsReportedAfterLogin()
+        {
+            // Watched before the login: document 1 in "Налоги" before document 3 amended it, and
+            // document 2 in "НДС" with its repeal by document 4 already accepted.
+            Action watchList = () =>
+            {
+                OnControlItems watched = new OnControlItems();
+                watched.Items.Add(new OnControlItem(1, new FavoriteItem { Id = 2, Name = "Налоги", IsFolder = true }));
+                OnControlItem vat = new OnControlItem(2, new FavoriteItem { Id = 3, Name = "НДС", IsFolder = true });
+                vat.NewLinks.Add(new AS.DocLinkItem { DocId = 4, LinkType = 3 });
+                vat.AcceptAllNewLinks();
+                watched.Items.Add(vat);
+                watched.Save(Global.SpravToControlPath);
+            };
+
+            using (MainWindow window = new MainWindow(watchList))
+            {
+                Assert.True(Global.nc.ConnectionState.Connected);
+                Assert.Equal(new[] { Localizable.Messages.Amendments[Localizable.lang] + "Налоги\r\n" }, window.Messages);
+            }
+        }
+
+        [Fact]
+        public void UpdateCheckOffersAVersionNewerThanTheClient()
+        {
+            string newer = Version(0, +1);
+            string offer = CheckForUpdates(newer, false);
+            Assert.Equal(Localizable.Messages.UpdatesFound1[Localizable.lang] + newer + Localizable.Messages.UpdatesFound2[Localizable.lang], offer);
+        }
+
+        [Fact]
+        public void UpdateCheckOnRequestFindsNothingNewerInAnOlderVersion()
+        {
+            string older = Version(-1, +1);
+            Assert.Equal(Localizable.Messages.UpdatesNotFound[Localizable.lang], CheckForUpdates(older, true));
+        }
+
+        // The client's version (the test host's here) with its first two numbers moved: from 1.0.0,
+        // (0, +1) gives 1.1 and (-1, +1) gives 0.1.
+        static string Version(int major, int minor)
+        {
+            string[] version = Application.ProductVersion.Split('.');
+            return (int.Parse(version[0]) + major) + "." + (int.Parse(version[1]) + minor);
+        }
+
+        // The check after login, or Service > Update (showNotify), against a folder holding
+        // version.txt; returns the message the user is shown, answered No (or OK).
+        static string CheckForUpdates(string version, bool showNotify)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "clienttests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "version.txt"), version + "\r\n");
+            Global.UpdateURL = new Uri(dir + "/").AbsoluteUri;
+            Global.UpdateFolderPath = Path.Combine(dir, "Update");
+            SynchronizationContext.SetSynchronizationContext(null);   // the download completes (and asks) on a pool thread
+            try
+            {
+                new UpdateApp().CheckNewVersionOnServer(showNotify);
+                Form message = MainWindow.WaitForMessageBox();
+                Assert.NotNull(message);
+                string text = MainWindow.CloseMessage(message, DialogResult.No);
+                // gone before the next test looks for its own box
+                for (int i = 0; i < 100 && message.IsHandleCreated; i++)
+                    Thread.Sleep(50);
+                return text;
+            }
+            finally { Directory.Delete(dir, true); }
+        }
+    }
+}

@@ -1,0 +1,175 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Client.Tests
+{
+    // The document lists (frmDocList) as the main window opens and wires them, after login.
+    [Collection("Global state")]
+    public class DocListTests
+    {
+        static T Child<T>(MainWindow window) where T : Form { return window.Main.MdiChildren.OfType<T>().Single(); }
+        static ELGrid Grid(frmDocList list) { return FormHelpers.Find<ELGrid>(list); }
+        static int[] Shown(frmDocList list) { return Grid(list).Rows.Cast<DataGridViewRow>().Select(r => (int)r.Tag).ToArray(); }
+        static DataGridViewRow Row(frmDocList list, int id) { return Grid(list).Rows.Cast<DataGridViewRow>().Single(r => (int)r.Tag == id); }
+
+        static DataGridViewRow Select(frmDocList list, int id)
+        {
+            DataGridViewRow row = Row(list, id);
+            Grid(list).CurrentCell = row.Cells[1];
+            Assert.Equal(new[] { row }, Grid(list).SelectedRows.Cast<DataGridViewRow>());
+            return row;
+        }
+
+        // The context menu, as the menu key (WM_CONTEXTMENU) opens it on the control.
+        static ToolStripItem[] ContextMenu(Control control)
+        {
+            Message key = Message.Create(control.Handle, 0x7B, control.Handle, (IntPtr)(-1));
+            typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { key });
+            return control.ContextMenuStrip.Items.Cast<ToolStripItem>().ToArray();
+        }
+
+        static void Raise(Control control, string handler, EventArgs e)
+        {
+            control.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+        }
+
+        // A search sent from the search form (frmExtSearch's CbShowDocList is the main window's).
+        static frmDocList ShowSearch(MainWindow window)
+        {
+            AS.SearchQuery query = new AS.SearchQuery { Txt = "надзорн ИЛИ Комиссар ИЛИ процентов", Visible = 1, MaxResultNumber = 50 };
+            window.Main.ShowSearchDocListForm(Global.nc.FindDocuments(query), query, false);
+            return window.Main.MdiChildren.OfType<frmDocList>().Single(l => l.DocListType == frmDocList.DocListTypes.Search);
+        }
+
+        static string EditorText(frmDocView view, string name)
+        {
+            OdfEditor.EditorCore.Api.Api api = ((OdfEditor.Editor)view.Controls.Find(name, true)[0]).Api;
+            api.Selection.SelectAll();
+            return api.Selection.Text();
+        }
+
+        [Fact]
+        public void ClickOnASearchResultOpensItInTheViewer()
+        {
+            using (MainWindow window = new MainWindow())
+            {
+                frmDocList list = ShowSearch(window);
+                Assert.Equal(new[] { 2, 3, 5, 8, 9 }, Shown(list).OrderBy(i => i));
+
+                // the pointer over the row of document 8 shows the hand; a click opens it
+                DataGridViewRow row = Select(list, 8);
+                MouseEventArgs at = new MouseEventArgs(MouseButtons.Left, 1, 20, 10, 0);
+                Raise(Grid(list), "OnCellMouseMove", new DataGridViewCellMouseEventArgs(1, row.Index, 20, 10, at));
+                Raise(Grid(list), "OnCellMouseClick", new DataGridViewCellMouseEventArgs(1, row.Index, 20, 10, at));
+
+                frmDocView view = Child<frmDocView>(window);
+                TabPage tab = FormHelpers.Find<TabControl>(view).SelectedTab;
+                Assert.Equal(8, (int)tab.Tag);
+                Assert.Equal("Общий регламент по защите данных (часть 2: статьи 51-99)", tab.Text);
+                Assert.Contains("Article 51. Supervisory authority", EditorText(view, "editor1"));
+                Assert.Contains("Статья 51. Надзорный орган", EditorText(view, "editor2"));
+                Assert.Empty(window.Messages);
+            }
+        }
+
+        [Fact]
+        public void RecentListShowsADocumentJustOpenedFirst()
+        {
+            // viewed in an earlier session: document 2 two days ago, document 5 yesterday
+            Action viewedBefore = () =>
+            {
+                AS.OnLogin info;
+                NetCore nc = StandInServer.Connect(out info);
+                RecentItems recent = new RecentItems();
+                foreach (int id in new[] { 2, 5 })
+                    recent.Items.Add(new RecentItem(Tools.DocEntryToSearchResultItem(nc.GetDocument(id, false))) { Date = DateTime.Now.AddDays(id == 2 ? -2 : -1) });
+                recent.Save(Global.SpravRecentPath);
+                nc.Logout();
+            };
+            using (MainWindow window = new MainWindow(viewedBefore))
+            {
+                Raise(window.Main.frmStart.Controls.Find("ELLLastOpenedDocs", true)[0], "OnClick", EventArgs.Empty);
+                frmDocList recent = Child<frmDocList>(window);
+                Assert.Equal(new[] { 5, 2 }, Shown(recent));
+
+                // document 9 opened from a search list with Enter
+                frmDocList search = ShowSearch(window);
+                Select(search, 9);
+                Raise(Grid(search), "OnKeyDown", new KeyEventArgs(Keys.Return));
+
+                Assert.Equal(new[] { 9, 5, 2 }, Shown(recent));
+                Assert.Empty(window.Messages);
+            }
+        }
+
+        [Fact]
+        public void FolderMadeInTheFavoritesHoldsTheDocumentAddedToIt()
+        {
+            using (MainWindow window = new MainWindow())
+            {
+                window.Main.ShowFavoriteDocListForm();
+                frmDocList favorites = Child<frmDocList>(window);
+                frmDocList search = ShowSearch(window);
+                Select(search, 5);
+
+                // Add to favorites, from the result's context menu; in the dialog the user makes a
+                // folder, names it and presses OK
+                InDialog<frmAddToFavorite>(
+                    () => ContextMenu(Grid(search)).Single(i => i.Text == Localizable.ContextMenu.AddToFavorites[Localizable.lang]).PerformClick(),
+                    dlg =>
+                    {
+                        ((Button)dlg.Controls.Find("elButton3", true)[0]).PerformClick();
+                        ELFavoriteTree tree = FormHelpers.Find<ELFavoriteTree>(dlg);
+                        FormHelpers.Find<TextBox>(tree).Text = "Суды";
+                        tree.SelectedNode.EndEdit(false);
+                        ((Button)dlg.Controls.Find("elButton1", true)[0]).PerformClick();
+                    });
+
+                // the favorites list, at the new folder
+                ELFavoriteTree folders = FormHelpers.Find<ELFavoriteTree>(favorites);
+                folders.SelectedNode = folders.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Суды");
+                Assert.Equal(new[] { 5 }, Shown(favorites));
+                Assert.Empty(window.Messages);
+            }
+        }
+
+        // Acts in the modal dialog that open() shows, as the user would, and closes it if still up.
+        static void InDialog<T>(Action open, Action<T> act) where T : Form
+        {
+            bool shown = false;
+            Exception failed = null;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                T dlg = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dlg == null) return;
+                timer.Stop();
+                shown = true;
+                try { act(dlg); }
+                catch (Exception ex) { failed = ex; }
+                if (!dlg.IsDisposed && dlg.Visible) dlg.Close();
+            };
+            timer.Start();
+            try { open(); }
+            finally { timer.Dispose(); }
+            if (failed != null) throw failed;
+            Assert.True(shown, typeof(T).Name + " not shown");
+        }
+
+        [Fact]
+        public void NewDocumentsAreListedNewestFirst()
+        {
+            using (MainWindow window = new MainWindow())
+            {
+                Raise(window.Main.frmStart.Controls.Find("ELLNewDocs", true)[0], "OnClick", EventArgs.Empty);
+                // the stand-in data's visible documents by the date they entered the system, newest first
+                Assert.Equal(new[] { 9, 3, 6, 8, 7, 1, 2, 5 }, Shown(Child<frmDocList>(window)));
+                Assert.Empty(window.Messages);
+            }
+        }
+    }
+}
