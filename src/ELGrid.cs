@@ -32,8 +32,7 @@ namespace Client
         {
             base.OnResize(e);
 
-            // GetRowHeight returns the row's current height, so this loop leaves every height
-            // unchanged.
+            // Column widths follow the grid's width, so every row is measured again.
             foreach (DataGridViewRow row in Rows)
             {
                 row.Height = GetRowHeight(row);
@@ -76,6 +75,11 @@ namespace Client
         protected override void OnColumnWidthChanged(DataGridViewColumnEventArgs e)
         {
             base.OnColumnWidthChanged(e);
+            // A new width wraps the text differently, so every row is measured again.
+            foreach (DataGridViewRow row in Rows)
+            {
+                row.Height = GetRowHeight(row);
+            }
             if (useFilter)
             {
                 filters.HilightFilters();
@@ -477,11 +481,26 @@ namespace Client
         private int addHeight;
 
         /// <summary>
-        /// Returns the current height unchanged; OnResize and OnRowsAdded route through here.
+        /// The height the row's text cells need, measured with g in the column width less the
+        /// padding and wrapped as GetStringFormat says, plus the vertical padding and addHeight.
+        /// Grids that do not size rows (AllCells or OwnAutoSizeRowsMode) keep the current height.
         /// </summary>
         private int GetRowHeight(DataGridViewRow row)
         {
-            return row.Height;
+            if (AutoSizeRowsMode != DataGridViewAutoSizeRowsMode.AllCells && !OwnAutoSizeRowsMode)
+                return row.Height;
+
+            int height = row.MinimumHeight;
+            foreach (DataGridViewCell cell in row.Cells)
+            {
+                if (!(cell is DataGridViewTextBoxCell) || !cell.OwningColumn.Visible) continue;
+                DataGridViewCellStyle style = cell.InheritedStyle;
+                SizeF size = g.MeasureString(Convert.ToString(cell.FormattedValue), style.Font,
+                                             Math.Max(1, cell.OwningColumn.Width - style.Padding.Horizontal),
+                                             GetStringFormat(style));
+                height = Math.Max(height, (int)Math.Ceiling(size.Height) + style.Padding.Vertical + addHeight);
+            }
+            return height;
         }
 
         /// <summary>
