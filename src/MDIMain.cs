@@ -1390,7 +1390,8 @@ namespace Client
         }
         public void ShowGlossaryForm(string filter)
         {
-            frmStart.Close();
+            if (frmStart != null)
+                frmStart.Close();
             if (frmGlossary == null || frmGlossary.IsDisposed)
             {
                 // The glossary is bound to the child that is active when it is first created.
@@ -1547,8 +1548,8 @@ namespace Client
                 Global.UserLicence.AllowAllOriginalParts = adInfo.UserLicence.AllowAllOriginalParts;
                 Global.UserLicence.AllowAllOriginalTypes = adInfo.UserLicence.AllowAllOriginalTypes;
                 // The demo check uses the login stored in the connection credential, compared
-                // case-insensitively. Analytics and digest are disabled only on this path. Nothing
-                // re-enables them on a later non-demo login.
+                // case-insensitively. Analytics and digest are disabled for a demo login and
+                // enabled again for any other.
                 if (Global.nc.ConnectionState.Credential.Login.ToLower() == "demo")
                 {
                     Global.IsDemo = true;
@@ -1561,7 +1562,11 @@ namespace Client
                         fdi.Close();
                 }
                 else
+                {
                     Global.IsDemo = false;
+                    tsbAnalytics.Enabled = true;
+                    tsbDigest.Enabled = true;
+                }
                 ShowMenuForm();
                 CheckControlItems();
             }

@@ -158,7 +158,8 @@ namespace Client
         }
         private void elButton5_Click(object sender, EventArgs e)
         {
-            if (MessageBox.Show(Localizable.frmAddToFavorite.DeleteDocItem[Localizable.lang], Localizable.frmAddToFavorite.Warning[Localizable.lang], MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            string msg = elFavorite.IsSelectedNodeIsFolder() ? Localizable.frmAddToFavorite.DeleteFolderItem[Localizable.lang] : Localizable.frmAddToFavorite.DeleteDocItem[Localizable.lang];
+            if (MessageBox.Show(msg, Localizable.frmAddToFavorite.Warning[Localizable.lang], MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 // The Tag is cast to int, so this expects a folder node. Control items are
                 // notified while the folder can still be found, before DeleteFolder removes it.

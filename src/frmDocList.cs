@@ -326,6 +326,7 @@ namespace Client
             // elGrid1
             // 
             this.elGrid1.AllowUserToAddRows = false;
+            this.elGrid1.AllowUserToDeleteRows = false;
             this.elGrid1.AllowUserToResizeColumns = false;
             this.elGrid1.AllowUserToResizeRows = false;
             this.elGrid1.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCells;
@@ -1377,6 +1378,10 @@ namespace Client
                     OpenDocument((int)elGrid1.SelectedRows[0].Tag);
                 }
                 e.Handled = true;
+            }
+            else if (e.KeyCode == Keys.Delete && docListType == DocListTypes.Recent && elGrid1.SelectedRows.Count > 0)
+            {
+                OnDelete(sender, e);
             }
         }
 

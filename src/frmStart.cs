@@ -1987,8 +1987,8 @@ namespace Client
                     #endregion
                     #region  Смешателие выдачи
                     // When the query has body text, a second search runs with that text used as
-                    // the name. The two result lists are concatenated, so TotalDocs becomes the
-                    // combined count. The query fields are restored afterwards so history stores
+                    // the name. Its documents not found by the first are added, and TotalDocs
+                    // becomes the count of the merged list. The query fields are restored afterwards so history stores
                     // the query as entered.
                     if (sq.Txt != null || sq.OTxt != null)
                     {
@@ -2007,11 +2007,12 @@ namespace Client
                         sq.OTxt = null;
                         sq.Txt = null;
                         SearchResult res2 = Global.nc.FindDocuments(sq);
-                        SearchResultItem[] result = new SearchResultItem[res.Items.Length + res2.Items.Length];
-                        res.Items.CopyTo(result, 0);
-                        Array.Copy(res2.Items, 0, result, res.Items.Length, res2.Items.Length);
-                        res.Items = result;
-                        res.TotalDocs = result.Length;
+                        List<SearchResultItem> result = new List<SearchResultItem>(res.Items);
+                        foreach (SearchResultItem item in res2.Items)
+                            if (!result.Exists(found => found.Id == item.Id))
+                                result.Add(item);
+                        res.Items = result.ToArray();
+                        res.TotalDocs = result.Count;
                         sq.Txt = oTxt;
                         sq.OTxt = txt;
                         sq.Name = name;

@@ -25,6 +25,20 @@ namespace OdfEditor
     {
         bool quiet;
 
+        /// <summary>The bar takes no focus: a click on it gives the focus, and so Ctrl+C, to the
+        /// editor.</summary>
+        public EditorScrollBar()
+        {
+            SetStyle(ControlStyles.Selectable, false);
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            if (Parent != null)
+                Parent.Focus();
+            base.OnMouseDown(e);
+        }
+
         /// <summary>Moves the view without raising ValueChanged (to follow another pane).</summary>
         public void SetValue(int value)
         {
