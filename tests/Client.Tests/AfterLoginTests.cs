@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -31,6 +32,39 @@ namespace Client.Tests
                 Assert.True(Global.nc.ConnectionState.Connected);
                 Assert.Equal(new[] { Localizable.Messages.Amendments[Localizable.lang] + "Налоги\r\n" }, window.Messages);
             }
+        }
+
+        [Fact]
+        public void FullLoginAfterADemoSessionEnablesAnalyticsAndDigest()
+        {
+            using (MainWindow window = new MainWindow(null, "demo", "user"))
+            {
+                ToolStripItem[] tools = { Tool(window, "tsbAnalytics"), Tool(window, "tsbDigest") };
+                Assert.True(Global.IsDemo);
+                Assert.All(tools, t => Assert.False(t.Enabled));
+
+                // the session ends; the user logs in again, as user
+                Global.nc.Logout();
+                typeof(MDIMain).GetMethod("Login", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window.Main, null);
+                Assert.False(Global.IsDemo);
+                Assert.All(tools, t => Assert.True(t.Enabled));
+            }
+        }
+
+        [Fact]
+        public void GlossaryOpensWhenTheLoginWasCancelled()
+        {
+            using (MainWindow window = new MainWindow(null, new string[] { null }))
+            {
+                Assert.False(Global.nc.ConnectionState.Connected);
+                window.Main.ShowGlossaryForm("");
+                Assert.Single(window.Main.MdiChildren.OfType<frmGlossary>());
+            }
+        }
+
+        static ToolStripItem Tool(MainWindow window, string name)
+        {
+            return (ToolStripItem)typeof(MDIMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window.Main);
         }
 
         [Fact]

@@ -76,24 +76,30 @@ namespace Client.Tests
             }
         }
 
+        // viewed in an earlier session: document 2 two days ago, document 5 yesterday
+        static void ViewedBefore()
+        {
+            AS.OnLogin info;
+            NetCore nc = StandInServer.Connect(out info);
+            RecentItems recent = new RecentItems();
+            foreach (int id in new[] { 2, 5 })
+                recent.Items.Add(new RecentItem(Tools.DocEntryToSearchResultItem(nc.GetDocument(id, false))) { Date = DateTime.Now.AddDays(id == 2 ? -2 : -1) });
+            recent.Save(Global.SpravRecentPath);
+            nc.Logout();
+        }
+
+        static frmDocList ShowRecent(MainWindow window)
+        {
+            Raise(window.Main.frmStart.Controls.Find("ELLLastOpenedDocs", true)[0], "OnClick", EventArgs.Empty);
+            return Child<frmDocList>(window);
+        }
+
         [Fact]
         public void RecentListShowsADocumentJustOpenedFirst()
         {
-            // viewed in an earlier session: document 2 two days ago, document 5 yesterday
-            Action viewedBefore = () =>
+            using (MainWindow window = new MainWindow(ViewedBefore))
             {
-                AS.OnLogin info;
-                NetCore nc = StandInServer.Connect(out info);
-                RecentItems recent = new RecentItems();
-                foreach (int id in new[] { 2, 5 })
-                    recent.Items.Add(new RecentItem(Tools.DocEntryToSearchResultItem(nc.GetDocument(id, false))) { Date = DateTime.Now.AddDays(id == 2 ? -2 : -1) });
-                recent.Save(Global.SpravRecentPath);
-                nc.Logout();
-            };
-            using (MainWindow window = new MainWindow(viewedBefore))
-            {
-                Raise(window.Main.frmStart.Controls.Find("ELLLastOpenedDocs", true)[0], "OnClick", EventArgs.Empty);
-                frmDocList recent = Child<frmDocList>(window);
+                frmDocList recent = ShowRecent(window);
                 Assert.Equal(new[] { 5, 2 }, Shown(recent));
 
                 // document 9 opened from a search list with Enter
@@ -103,6 +109,68 @@ namespace Client.Tests
 
                 Assert.Equal(new[] { 9, 5, 2 }, Shown(recent));
                 Assert.Empty(window.Messages);
+            }
+        }
+
+        [Fact]
+        public void DeleteKeyTakesADocumentOffTheRecentListAfterAskingAndNoRowElsewhere()
+        {
+            using (MainWindow window = new MainWindow(ViewedBefore))
+            {
+                frmDocList recent = ShowRecent(window);
+                Select(recent, 5);
+                window.Reply = DialogResult.Yes;
+                Raise(Grid(recent), "OnKeyDown", new KeyEventArgs(Keys.Delete));
+                Assert.Equal(new[] { Localizable.ContextMenu.WarningOnDelete[Localizable.lang] }, window.Messages);
+                Assert.Equal(new[] { 2 }, Shown(recent));
+                Assert.Null(Global.SpravRecent.GetItemById(5));
+
+                // in a result list the key removes nothing
+                frmDocList search = ShowSearch(window);
+                Select(search, 8);
+                Raise(Grid(search), "OnKeyDown", new KeyEventArgs(Keys.Delete));
+                Assert.Equal(5, Shown(search).Length);
+                Assert.Single(window.Messages);
+            }
+        }
+
+        [Fact]
+        public void QuickSearchListsADocumentFoundByItsTextAndItsNameOnce()
+        {
+            using (MainWindow window = new MainWindow())
+            {
+                Control box = window.Main.frmStart.Controls.Find("textBox1", true)[0];
+                box.Text = "налог";
+                Raise(box, "OnKeyDown", new KeyEventArgs(Keys.Return));
+                frmDocList list = Child<frmDocList>(window);
+                // the visible documents with the word in their name, which their text holds too
+                Assert.Equal(new[] { 1, 2, 3 }, Shown(list).OrderBy(i => i));
+                Assert.Contains(Localizable.frmDocList.searchCount1[Localizable.lang] + 3 + Localizable.frmDocList.searchCount2[Localizable.lang] + 3,
+                    list.Controls.Find("elLabel1", true)[0].Text);
+            }
+        }
+
+        [Fact]
+        public void ResultRowsAreTallEnoughForTheirWrappedTitles()
+        {
+            using (MainWindow window = new MainWindow())
+            {
+                frmDocList list = ShowSearch(window);
+                ELGrid grid = Grid(list);
+                // a narrower title column, as a narrower window gives it, wraps the titles again
+                foreach (int width in new[] { grid.Columns[1].Width, 150 })
+                {
+                    grid.Columns[1].Width = width;
+                    using (Graphics g = grid.CreateGraphics())
+                        foreach (DataGridViewRow row in grid.Rows)
+                        {
+                            DataGridViewCellStyle style = row.Cells[1].InheritedStyle;
+                            SizeF title = g.MeasureString((string)row.Cells[1].Value, style.Font, width - style.Padding.Horizontal);
+                            Assert.True(row.Height >= title.Height + style.Padding.Vertical, row.Height + " px for " + row.Cells[1].Value);
+                        }
+                }
+                // document 9's title takes more than two lines there
+                Assert.True(Row(list, 9).Height > 2 * Row(list, 9).Cells[1].InheritedStyle.Font.Height + 20);
             }
         }
 
@@ -134,6 +202,21 @@ namespace Client.Tests
                 folders.SelectedNode = folders.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Суды");
                 Assert.Equal(new[] { 5 }, Shown(favorites));
                 Assert.Empty(window.Messages);
+            }
+        }
+
+        [Fact]
+        public void OrganizeFavoritesAsksAboutTheFolderItsDeleteButtonDeletes()
+        {
+            using (MainWindow window = new MainWindow())
+            {
+                InDialog<frmAddToFavorite>(() => window.Main.ShowAddToFavoriteForm(null), dlg =>
+                {
+                    ((Button)dlg.Controls.Find("elButton3", true)[0]).PerformClick();
+                    FormHelpers.Find<ELFavoriteTree>(dlg).SelectedNode.EndEdit(false);
+                    ((Button)dlg.Controls.Find("elButton5", true)[0]).PerformClick();
+                });
+                Assert.Equal(new[] { Localizable.frmAddToFavorite.DeleteFolderItem[Localizable.lang] }, window.Messages);
             }
         }
 

@@ -9,21 +9,26 @@ namespace Client.Tests
 {
     /// <summary>
     /// The program's main window over a data folder of its own, opened as Program.Main opens it:
-    /// its Load logs in through the login dialog, which the user answers user/user (and cancels if
-    /// it comes back). Every message box shown on this thread meanwhile, and while the test acts,
-    /// is read into Messages and answered No (or OK).
+    /// its Load logs in through the login dialog, which the user answers user/user, or with each
+    /// of the given logins in turn (and cancels when they are used up); the demo notice is closed. Every message box shown on this thread meanwhile, and while the test acts,
+    /// is read into Messages and answered Reply (or OK).
     /// </summary>
     sealed class MainWindow : IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "clienttests-" + Guid.NewGuid().ToString("N"));
         public readonly List<string> Messages = new List<string>();
+        /// <summary>The user's answer to a question (a message box with No).</summary>
+        public DialogResult Reply = DialogResult.No;
         public readonly MDIMain Main;
         readonly System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 50 };
         int logins;
+        readonly string[] users;
 
         /// <param name="prepare">writes files into the data folder (Global.Sprav*Path) before the login</param>
-        public MainWindow(Action prepare = null)
+        /// <param name="users">the logins given to the login dialog, each with its name as password</param>
+        public MainWindow(Action prepare = null, params string[] users)
         {
+            this.users = users.Length > 0 ? users : new[] { "user" };
             Directory.CreateDirectory(dir);
             Global.DataFolderPath = dir;
             Global.ConfigFilePath = Path.Combine(dir, "setup.ini");
@@ -47,12 +52,15 @@ namespace Client.Tests
             {
                 if (f is frmLogin)
                 {
-                    f.Controls.Find("textBox1", true)[0].Text = "user";
-                    f.Controls.Find("textBox2", true)[0].Text = "user";
-                    ((Button)f.Controls.Find(++logins == 1 ? "ELBOK" : "ELBCancel", true)[0]).PerformClick();
+                    string login = logins < users.Length ? users[logins++] : null;
+                    f.Controls.Find("textBox1", true)[0].Text = login;
+                    f.Controls.Find("textBox2", true)[0].Text = login;
+                    ((Button)f.Controls.Find(login != null ? "ELBOK" : "ELBCancel", true)[0]).PerformClick();
                 }
+                else if (f is frmDemoInform)
+                    f.DialogResult = DialogResult.OK;
                 else if (f.GetType().Name == "MessageBoxForm")
-                    Messages.Add(CloseMessage(f, DialogResult.No));
+                    Messages.Add(CloseMessage(f, Reply));
             }
         }
 
