@@ -117,8 +117,8 @@ namespace Client {
       // toolStripTextBox1
       // 
       toolStripTextBox1.Name = "toolStripTextBox1";
-      toolStripTextBox1.AutoSize = false;
       toolStripTextBox1.Size = new Size(200, 25);
+      toolStripTextBox1.TextBox.MinimumSize = new Size(200, 0);
       toolStripTextBox1.KeyDown += toolStripTextBox1_KeyDown;
       toolStripTextBox1.TextChanged += toolStripTextBox1_TextChanged;
       // 
