@@ -58,7 +58,9 @@ namespace Client.Tests
             {
                 Assert.False(Global.nc.ConnectionState.Connected);
                 window.Main.ShowGlossaryForm("");
-                Assert.Single(window.Main.MdiChildren.OfType<frmGlossary>());
+                frmGlossary glossary = window.Main.MdiChildren.OfType<frmGlossary>().Single();
+                // its search box as wide as the form makes it
+                Assert.Equal(200, ((ToolStripTextBox)FormHelpers.Find<ToolStrip>(glossary).Items["toolStripTextBox1"]).TextBox.Width);
             }
         }
 
