@@ -50,6 +50,16 @@ namespace Client
             base.OnRowsAdded(e);
         }
 
+        protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
+        {
+            // Rows.Add(values) sets the values after OnRowsAdded, so the row is measured again.
+            if (e.RowIndex >= 0)
+            {
+                Rows[e.RowIndex].Height = GetRowHeight(Rows[e.RowIndex]);
+            }
+            base.OnCellValueChanged(e);
+        }
+
         protected override void OnColumnAdded(DataGridViewColumnEventArgs e)
         {
             // Base runs first so the column already has its final Index when the filter slot is

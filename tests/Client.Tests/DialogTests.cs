@@ -43,11 +43,14 @@ namespace Client.Tests
         {
             using (Form host = new Form())
             {
+                string comment = "Amended by Act 5, which replaced articles 3 to 9, moved the transitional provisions to article 40 and repealed the annexes as from the first day of the following year";
                 AS.DocItem doc = new AS.DocItem { Id = 1, Comments = new[] {
-                    new AS.CommentItem { Date = new DateTime(2011, 1, 2), Comment = "Amended by Act 5", Source = "Gazette" } } };
+                    new AS.CommentItem { Date = new DateTime(2011, 1, 2), Comment = comment, Source = "Gazette" } } };
                 DataGridView grid = (DataGridView)Find(ShowInform(doc, host), c => c is DataGridView);
                 Assert.Equal(1, grid.Rows.Count);
-                Assert.Equal("Amended by Act 5", grid.Rows[0].Cells[1].Value);
+                Assert.Equal(comment, grid.Rows[0].Cells[1].Value);
+                // the row is as tall as the comment wrapped in its column
+                Assert.True(grid.Rows[0].Height > 2 * grid.Rows[0].Cells[1].InheritedStyle.Font.Height, grid.Rows[0].Height + " px");
                 Assert.Equal("Gazette", grid.Rows[0].Cells[2].Value);
 
                 Form none = ShowInform(new AS.DocItem { Id = 2 }, host);
