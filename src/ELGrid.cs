@@ -493,7 +493,7 @@ namespace Client
         /// <summary>
         /// The height the row's text cells need, measured with g in the column width less the
         /// padding and wrapped as GetStringFormat says, plus the vertical padding and addHeight.
-        /// Grids that do not size rows (AllCells or OwnAutoSizeRowsMode) keep the current height.
+        /// A grid sized neither by AllCells nor by OwnAutoSizeRowsMode keeps the current height.
         /// </summary>
         private int GetRowHeight(DataGridViewRow row)
         {

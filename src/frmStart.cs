@@ -1988,8 +1988,8 @@ namespace Client
                     #region  Смешателие выдачи
                     // When the query has body text, a second search runs with that text used as
                     // the name. Its documents not found by the first are added, and TotalDocs
-                    // becomes the count of the merged list. The query fields are restored afterwards so history stores
-                    // the query as entered.
+                    // becomes the count of the merged list. The query fields are restored
+                    // afterwards so history stores the query as entered.
                     if (sq.Txt != null || sq.OTxt != null)
                     {
                         string oTxt = sq.Txt;
