@@ -296,17 +296,24 @@ namespace Client
             {
                 //проверим есть ли связь с контролем
                 Client.AS.SearchResult sr = new Client.AS.SearchResult();
-                // Removes the SpravControl links for every entry of the folder before the nodes
-                // are deleted. The direct (int) cast throws if the selected node is an entry,
-                // because its Tag is a string.
-                sr.Items = Global.SpravFavorite.GetItemById(((int)SelectedNode.Tag)).SearchResultItems.ToArray();
-                foreach (Client.AS.SearchResultItem item in sr.Items)
+                // Removes the SpravControl link of a selected entry (Tag "-id", in its parent
+                // folder), or those of every entry of a selected folder, before the nodes are
+                // deleted.
+                if (!IsSelectedNodeIsFolder())
                 {
-                    if (Global.SpravControl.GetItem(item.Id, Global.SpravFavorite.GetItemById(((int)SelectedNode.Tag)).Id) != null)
+                    Global.SpravControl.Items.Remove(Global.SpravControl.GetItem(-ToInt(SelectedNode.Tag), ToInt(SelectedNode.Parent.Tag)));
+                }
+                else
+                {
+                    sr.Items = Global.SpravFavorite.GetItemById(((int)SelectedNode.Tag)).SearchResultItems.ToArray();
+                    foreach (Client.AS.SearchResultItem item in sr.Items)
                     {
-                        Global.SpravControl.Items.Remove(
-                            Global.SpravControl.GetItem(item.Id,
-                            Global.SpravFavorite.GetItemById(((int)SelectedNode.Tag)).Id));
+                        if (Global.SpravControl.GetItem(item.Id, Global.SpravFavorite.GetItemById(((int)SelectedNode.Tag)).Id) != null)
+                        {
+                            Global.SpravControl.Items.Remove(
+                                Global.SpravControl.GetItem(item.Id,
+                                Global.SpravFavorite.GetItemById(((int)SelectedNode.Tag)).Id));
+                        }
                     }
                 }
 

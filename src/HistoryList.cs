@@ -528,7 +528,10 @@ namespace Client
             //идентификатор
             if (Query.Id > 0)
             {
-                // No line break is added before the id, so it runs on after the previous text.
+                if (ret != "")
+                {
+                    ret += "\n";
+                }
                 ret += Localizable.frmDocList.DocId[Localizable.lang].Substring(0,
                     Localizable.frmDocList.DocId[Localizable.lang].IndexOf(":"))
                     + " — " + Query.Id.ToString();

@@ -108,6 +108,8 @@ namespace Client
         private List<ToolStripMenuItem> msiOpened = new List<ToolStripMenuItem>();
         private bool prevConnected = true;
         private bool prevDocViewVisible = true;
+        // Set once a login has loaded the recent, favorite, history and control lists.
+        private bool listsLoaded;
         public PageSettings pageSettings;
 
         #endregion Fields 
@@ -1482,7 +1484,7 @@ namespace Client
 
             string pcHash = Tools.GetHash(System.Environment.UserName);
             // The login is lower-cased before sending. The unmodified text is what gets written
-            // back to login.txt and tested for the "_en" suffix.
+            // back to login.txt.
             OnLogin adInfo = Global.nc.Login(f.Login.ToLower(), f.Password, Global.HWKey, pcHash);
             if (!Global.nc.ConnectionState.Connected)
             {
@@ -1498,10 +1500,14 @@ namespace Client
                 so.Close();
                 fs.Close();
 
+                // The lists loaded by an earlier login in this run are written under their own
+                // prefix before it changes.
+                SaveLists();
+
                 // A login ending in "_en" selects database index 1 and the "_en" prefix. Any other
-                // login selects index 0 and no prefix. The check is case-sensitive on the text as
-                // entered.
-                if (f.Login.EndsWith("_en")){
+                // login selects index 0 and no prefix. The check is case-insensitive, as the login
+                // sent is.
+                if (f.Login.ToLower().EndsWith("_en")){
                     Global.Options.dbIndex = 1;
                     Global.Options.dbPref = "_en";
                 }else{ 
@@ -1526,6 +1532,7 @@ namespace Client
                 Global.SpravFavorite.Load(Global.SpravFavoritePath);
                 Global.SpravHistory.Load(Global.SpravHistoryPath);
                 Global.SpravControl.Load(Global.SpravToControlPath);
+                listsLoaded = true;
 
                 Tools.ReadSprav();
 
@@ -1571,6 +1578,18 @@ namespace Client
                 CheckControlItems();
             }
         }
+        /// <summary>
+        /// Writes the four lists to the files of the current prefix. A run with no login has not
+        /// loaded them, so it leaves the files as they are.
+        /// </summary>
+        private void SaveLists()
+        {
+            if (!listsLoaded) return;
+            Global.SpravRecent.Save(Global.SpravRecentPath);
+            Global.SpravFavorite.Save(Global.SpravFavoritePath);
+            Global.SpravHistory.Save(Global.SpravHistoryPath);
+            Global.SpravControl.Save(Global.SpravToControlPath);
+        }
         private void Logout()
         {
             Global.nc.Logout();
@@ -1585,8 +1604,7 @@ namespace Client
             MenuWatcher();
         }
         /// <summary>
-        /// Lists are saved only when non-empty. An emptied list is therefore not written, and the
-        /// previous file on disk stays in place.
+        /// The lists are saved as they are, empty or not, when a login loaded them.
         /// </summary>
         private void MDIMain_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -1599,17 +1617,7 @@ namespace Client
             }
 
             //сохранение последних просмотренных и избранных документов
-            if (Global.SpravRecent.Items.Count > 0)
-                Global.SpravRecent.Save(Global.SpravRecentPath);
-
-            if (Global.SpravFavorite.GetItems().Count > 0)
-                Global.SpravFavorite.Save(Global.SpravFavoritePath);
-
-            if (Global.SpravHistory.Items.Count > 0)
-                Global.SpravHistory.Save(Global.SpravHistoryPath);
-
-            if (Global.SpravControl.Items.Count > 0)
-                Global.SpravControl.Save(Global.SpravToControlPath);
+            SaveLists();
 
             // Logout runs only after the user confirms closing and the lists are saved.
             Logout();
@@ -1887,17 +1895,12 @@ namespace Client
         /// </summary>
         private void OnSelectWindow(object sender, EventArgs e)
         {
-            // The caption is recovered by dropping everything up to the first space, so the "N "
-            // prefix is removed. The first child whose Text matches is activated. Children with
-            // identical captions therefore always resolve to the first of them.
-            string title = sender.ToString().Substring(sender.ToString().IndexOf(' ') + 1);
-            foreach (Form f in MdiChildren)
-                if (f.Text == title)
-                {
-                    f.Show();
-                    f.Activate();
-                    return;
-                }
+            // The 1-based position before the first space picks the child, so children with
+            // identical captions each have their own entry.
+            string title = sender.ToString();
+            Form f = MdiChildren[int.Parse(title.Substring(0, title.IndexOf(' '))) - 1];
+            f.Show();
+            f.Activate();
         }
         /// <summary>
         /// обработчик вызывается, когда деактивируется дочерняя форма (формы, которые создонны
@@ -2132,9 +2135,9 @@ namespace Client
                         title += ", " + Global.SpravLangs.GetItemById(query.Lang[i]).Name;
                 }
             }
-            // Unlike the other fields, the ID is appended without a " | " separator.
             if (query.Id > 0)
             {
+                if (title != "") title += " | ";
                 title += Localizable.frmDocList.DocId[Localizable.lang] + " " + query.Id;
             }
             return title;

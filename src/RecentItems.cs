@@ -182,16 +182,17 @@ namespace Client
 		}
 
 		/// <summary>
-		/// Caps the list at maxItems and then rewrites the file. When the list is empty the file is
-		/// left untouched.
+		/// Keeps the maxItems most recently viewed items and then rewrites the file, also when the
+		/// list is empty.
 		/// </summary>
 		public void Save(string path)
 		{
             int maxItems = 200;
             if (items.Count > maxItems)
-                items.RemoveRange(maxItems - 1, items.Count - maxItems);
-
-            if(!(items.Count > 0)) return;
+            {
+                SortBy(SortOrder.Descending);
+                items.RemoveRange(maxItems, items.Count - maxItems);
+            }
 
 			try
 			{

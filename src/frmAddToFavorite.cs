@@ -161,9 +161,9 @@ namespace Client
             string msg = elFavorite.IsSelectedNodeIsFolder() ? Localizable.frmAddToFavorite.DeleteFolderItem[Localizable.lang] : Localizable.frmAddToFavorite.DeleteDocItem[Localizable.lang];
             if (MessageBox.Show(msg, Localizable.frmAddToFavorite.Warning[Localizable.lang], MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                // The Tag is cast to int, so this expects a folder node. Control items are
-                // notified while the folder can still be found, before DeleteFolder removes it.
-                if (Global.SpravControl.isContainingControlItem(Global.SpravFavorite.GetItemById((int)elFavorite.SelectedNode.Tag)))
+                // For a folder, control items are notified while the folder can still be found,
+                // before DeleteFolder removes it. DeleteFolder itself handles a document entry.
+                if (elFavorite.IsSelectedNodeIsFolder() && Global.SpravControl.isContainingControlItem(Global.SpravFavorite.GetItemById((int)elFavorite.SelectedNode.Tag)))
                 {
                     Global.SpravControl.OnParentDelete(Global.SpravFavorite.GetItemById((int)elFavorite.SelectedNode.Tag));
                 }

@@ -384,13 +384,12 @@ namespace Client {
     }
 
     private void ChangeLang(int lang_id) {
-      // Fills the list with every word of the language; the current search text is not applied
-      // here.
+      // Fills the list with the words of the language that match the current search text.
       currentLangList = new List<WordsItem>();
       foreach (WordsItem item in Global.SpravWords.Items)
         if (lang_id == 0 || item.Lang_Id == lang_id)
           currentLangList.Add(item);
-      FillListBox(currentLangList);
+      toolStripTextBox1_TextChanged(this, EventArgs.Empty);
     }
 
     private void toolStripTextBox1_TextChanged(object sender, EventArgs e) {

@@ -269,9 +269,9 @@ namespace Client
 			}
 			periods.Add(new PeriodDates(periods[periods.Count - 1].Begin.AddDays(-7), periods[periods.Count - 1].Begin,PeriodTitle.LastWeek));
 			// ThisMonth begins on day 1 of the current month. Example: on the 18th, AddDays(1 -
-			// 18) goes back 17 days. Early in a month this start can be later than LastWeek's
-			// start, which leaves the period empty.
-			periods.Add(new PeriodDates(DateTime.Today.AddDays(1 - DateTime.Today.Day), periods[periods.Count - 1].Begin,PeriodTitle.ThisMonth));
+			// 18) goes back 17 days. Early in a month that day can be later than LastWeek's
+			// start: the period then begins where it ends, and is empty.
+			periods.Add(new PeriodDates(MonthBegin(periods[periods.Count - 1].Begin), periods[periods.Count - 1].Begin,PeriodTitle.ThisMonth));
 			// DateTime.MinValue as Begin, with an exclusive lower bound, catches every older item.
 			periods.Add(new PeriodDates(DateTime.MinValue, periods[periods.Count - 1].Begin,PeriodTitle.Earlier));
 		}
@@ -314,8 +314,18 @@ namespace Client
 					break;
 			}
 			periods[3].Refresh(periods[2].Begin.AddDays(-7), periods[2].Begin);
-			periods[4].Refresh(DateTime.Today.AddDays(1 - DateTime.Today.Day), periods[3].Begin);
+			periods[4].Refresh(MonthBegin(periods[3].Begin), periods[3].Begin);
 			periods[5].Refresh(DateTime.MinValue, periods[4].Begin);
+		}
+
+		/// <summary>
+		/// Day 1 of the current month, or lastWeekBegin when that is earlier, so that Earlier
+		/// never reaches into last week.
+		/// </summary>
+		static DateTime MonthBegin(DateTime lastWeekBegin)
+		{
+			DateTime first = DateTime.Today.AddDays(1 - DateTime.Today.Day);
+			return first < lastWeekBegin ? first : lastWeekBegin;
 		}
 
 		private void SetLocal()
@@ -930,9 +940,8 @@ namespace Client
 				}
 				CbShowDocList.Invoke(sr, Global.SpravHistory.Items[sel].Query, KeyCtrl);
 				KeyCtrl = false;
-				// Rerunning a query records it in the history again, using the stored TotalDocs
-				// rather than the new result.
-				Global.SpravHistory.AddItem(Global.SpravHistory.Items[sel].Query, Global.SpravHistory.Items[sel].TotalDocs);
+				// Rerunning a query records it in the history again, with the new result's count.
+				Global.SpravHistory.AddItem(Global.SpravHistory.Items[sel].Query, sr.TotalDocs);
 				RefreshGrid();
 			}
 			this.Cursor = Cursors.Default;
@@ -944,22 +953,22 @@ namespace Client
 		}
 
 		/// <summary>
-		/// Each selected row is mapped to an item by its grid index, and the item is removed at
-		/// once. Later mappings use indices taken before earlier removals.
+		/// Each selected row other than a period title is mapped to its item by its grid index,
+		/// and the items are removed once all are mapped.
 		/// </summary>
 		void OnRemove()
 		{
-			if (!isPeriodTitleRow(elGrid1.SelectedRows[0].Index) && DialogResult.Yes == MessageBox.Show(
+			List<HistoryItem> selected = new List<HistoryItem>();
+			foreach (DataGridViewRow row in elGrid1.SelectedRows)
+				if (!isPeriodTitleRow(row.Index))
+					selected.Add(Global.SpravHistory.Items[row.Index - indexModifier(row.Index)]);
+			if (selected.Count > 0 && DialogResult.Yes == MessageBox.Show(
 				Client.Localizable.frmHistory.WarningMessageRemove[Localizable.lang],
 				Client.Localizable.LMDIMain.MDIMainTitle[Localizable.lang],
-				MessageBoxButtons.YesNo, MessageBoxIcon.Warning) && elGrid1.SelectedRows.Count > 0)
+				MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
 			{
-				int sel;
-				foreach (DataGridViewRow row in elGrid1.SelectedRows)
-				{
-					sel = row.Index - indexModifier(row.Index);
-					Global.SpravHistory.Items.RemoveAt(sel);
-				}
+				foreach (HistoryItem item in selected)
+					Global.SpravHistory.Items.Remove(item);
 				switch (GridMode)
 				{
 					case 0: FillGridDateSort(true); break;

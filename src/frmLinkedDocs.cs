@@ -121,6 +121,7 @@ namespace Client
                 // Only the first entry of otherParts is used, so that collection must hold at
                 // least one item when a node tagged -2 exists.
                 ListItems.Items = elLinkTree.otherParts.Items[0].DocLinkItems;
+                ListItems.SortBy(this.sortBy, this.sortOrder);
                 RefreshData();
                 return;
             }
@@ -134,6 +135,7 @@ namespace Client
             {
                 ListItems.Items = elLinkTree.reverseLinks.GetItemById((int) elLinkTree.SelectedNode.Tag).DocLinkItems;
             }
+            ListItems.SortBy(this.sortBy, this.sortOrder);
             RefreshData();
         }
 
@@ -472,8 +474,7 @@ namespace Client
 
         /// <summary>
         /// Holds the rows of the currently chosen tree group and sorts them in place. Items is
-        /// replaced, not cleared, each time a tree node is selected, so a sort only lasts until the
-        /// next selection.
+        /// replaced, not cleared, each time a tree node is selected, and sorted again then.
         /// </summary>
         private class LinkList
         {

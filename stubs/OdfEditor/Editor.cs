@@ -26,10 +26,12 @@ namespace OdfEditor
         bool quiet;
 
         /// <summary>The bar takes no focus: a click on it gives the focus, and so Ctrl+C, to the
-        /// editor.</summary>
+        /// editor. Its editor is redrawn from the ValueChanged event too, which Mono raises
+        /// without OnValueChanged while the thumb is dragged.</summary>
         public EditorScrollBar()
         {
             SetStyle(ControlStyles.Selectable, false);
+            ValueChanged += delegate { if (Parent != null) Parent.Invalidate(); };
         }
 
         protected override void OnMouseDown(MouseEventArgs e)

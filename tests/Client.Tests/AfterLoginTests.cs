@@ -64,6 +64,53 @@ namespace Client.Tests
             }
         }
 
+        static void QueriedBefore()
+        {
+            foreach (string prefix in new[] { "", "_en" })
+            {
+                HistoryItems history = new HistoryItems();
+                history.AddItem(new AS.SearchQuery { Txt = "налог" + prefix, Visible = 1 }, 3);
+                history.Save(Path.Combine(Global.DataFolderPath, "history" + prefix + ".dat"));
+            }
+        }
+
+        static string Saved(string file) { return File.ReadAllText(Path.Combine(Global.DataFolderPath, file)); }
+
+        [Fact]
+        public void ListsAreWrittenAsTheyAreBeforeAnotherLoginAndAtExit()
+        {
+            using (MainWindow window = new MainWindow(QueriedBefore, "user", "User_EN"))
+            {
+                // History > Remove all, then the session ends and the user logs in again, as
+                // User_EN: the account user_en, with the English set of lists
+                Global.SpravHistory.Items.Clear();
+                Global.nc.Logout();
+                typeof(MDIMain).GetMethod("Login", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window.Main, null);
+                Assert.Equal("_en", Global.Options.dbPref);
+                Assert.Equal("", Saved("history.dat"));
+                Assert.Equal("налог_en", Global.SpravHistory.Items.Single().Query.Txt);
+
+                Global.SpravHistory.Items.Clear();
+                window.Reply = DialogResult.Yes;
+                window.Main.Close();
+                Assert.Equal("", Saved("history_en.dat"));
+                Global.Options.dbIndex = 0;
+                Global.Options.dbPref = "";
+            }
+        }
+
+        [Fact]
+        public void ARunWithNoLoginLeavesTheListFilesAsTheyAre()
+        {
+            using (MainWindow window = new MainWindow(QueriedBefore, new string[] { null }))
+            {
+                string before = Saved("history.dat");
+                window.Reply = DialogResult.Yes;
+                window.Main.Close();
+                Assert.Equal(before, Saved("history.dat"));
+            }
+        }
+
         static ToolStripItem Tool(MainWindow window, string name)
         {
             return (ToolStripItem)typeof(MDIMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window.Main);

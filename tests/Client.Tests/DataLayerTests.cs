@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Client;
 using Xunit;
 
@@ -80,6 +81,26 @@ namespace Client.Tests
             types.Load(path);
             Assert.Equal("Отменяет", types.GetItemById(3).Name);
             Assert.Null(types.GetItemById(1));
+        }
+
+        [Fact]
+        public void RecentListKeepsTheTwoHundredViewedLastWhenSaved()
+        {
+            string path = Path.Combine(dir, "recent.dat");
+            RecentItems recent = new RecentItems();
+            for (int id = 1000; id < 1200; id++)
+                recent.Items.Add(new RecentItem(new AS.SearchResultItem { Id = id, Name = "d" + id, Thematics = new int[0] }) { Date = new DateTime(2025, 1, 1).AddHours(id) });
+            // three documents viewed now; the start panel lists them (oldest first)
+            foreach (int id in new[] { 1, 2, 3 })
+                recent.Add(new AS.SearchResultItem { Id = id, Name = "d" + id, Thematics = new int[0] });
+            recent.GetList();
+            recent.Save(path);
+
+            RecentItems loaded = new RecentItems();
+            loaded.Load(path);
+            Assert.Equal(200, loaded.Items.Count);
+            Assert.Equal(new[] { 1, 2, 3 }, loaded.Items.Select(i => i.SearchResultItem.Id).Where(id => id < 1000).OrderBy(id => id));
+            Assert.Null(loaded.GetItemById(1000));
         }
 
         [Fact]

@@ -220,6 +220,76 @@ namespace Client.Tests
             }
         }
 
+        [Fact]
+        public void OrganizeFavoritesDeletesAWatchedDocumentFromItsFolderAndTheWatchList()
+        {
+            using (MainWindow window = new MainWindow())
+            {
+                // document 5 in a folder "Налоги" of the favorites, put on control there
+                FavoriteItem folder = new FavoriteItem { Name = "Налоги", IsFolder = true, ParentId = Global.SpravFavorite.GetItems()[0].Id };
+                Global.SpravFavorite.AddItem(folder);
+                folder.SearchResultItems.Add(Tools.DocEntryToSearchResultItem(Global.nc.GetDocument(5, false)));
+                Global.SpravControl.Items.Add(new OnControlItem(5, folder));
+
+                window.Reply = DialogResult.Yes;
+                InDialog<frmAddToFavorite>(() => window.Main.ShowAddToFavoriteForm(null), dlg =>
+                {
+                    ELFavoriteTree tree = FormHelpers.Find<ELFavoriteTree>(dlg);
+                    TreeNode node = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Налоги");
+                    node.Expand();
+                    tree.SelectedNode = node.Nodes.Cast<TreeNode>().Single(n => "-5".Equals(n.Tag));
+                    ((Button)dlg.Controls.Find("elButton5", true)[0]).PerformClick();
+                });
+                Assert.Equal(new[] { Localizable.frmAddToFavorite.DeleteDocItem[Localizable.lang] }, window.Messages);
+                Assert.Empty(folder.SearchResultItems);
+                Assert.Null(Global.SpravControl.GetItem(5, folder.Id));
+            }
+        }
+
+        [Fact]
+        public void LinkedDocumentsOfAGroupAreShownInTheSortOrder()
+        {
+            using (MainWindow window = new MainWindow())
+            {
+                // document 6 amends document 5 (2001), and here also 1 (2013) and 3 (2019), listed
+                // in the order 1, 5, 3
+                AS.DocItem doc = Global.nc.GetDocument(6, false).DocItem;
+                AS.DocLinkItem five = doc.LinkFrom.Single(l => l.DocId == 5);
+                doc.LinkFrom = new[] {
+                    new AS.DocLinkItem { DocId = 1, LinkType = five.LinkType, Name = "Закон о налогах", DateAccept = new DateTime(2013, 7, 23) },
+                    five,
+                    new AS.DocLinkItem { DocId = 3, LinkType = five.LinkType, Name = "Поправки", DateAccept = new DateTime(2019, 12, 12) } }
+                    .Concat(doc.LinkFrom.Where(l => l != five)).ToArray();
+                window.Main.ShowLinkedDocsForm(doc);
+                frmLinkedDocs links = Child<frmLinkedDocs>(window);
+                ELLinkTree tree = FormHelpers.Find<ELLinkTree>(links);
+                TreeNode[] groups = tree.Nodes[0].Nodes.Cast<TreeNode>().ToArray();
+                tree.SelectedNode = groups.Single(n => (int)n.Tag != five.LinkType);
+                tree.SelectedNode = groups.Single(n => (int)n.Tag == five.LinkType);
+                Assert.Equal(new[] { 5, 1, 3 }, FormHelpers.Find<ELGrid>(links).Rows.Cast<DataGridViewRow>().Select(r => (int)r.Tag));
+            }
+        }
+
+        [Fact]
+        public void EachWindowMenuEntryActivatesItsOwnWindowWhereCaptionsAreTheSame()
+        {
+            using (MainWindow window = new MainWindow())
+            {
+                // the same quick search twice, the second with Ctrl+Enter (a new window)
+                AS.SearchQuery query = new AS.SearchQuery { Name = "закон", Visible = 1, MaxResultNumber = 50 };
+                window.Main.ShowSearchDocListForm(Global.nc.FindDocuments(query), query, false);
+                window.Main.ShowSearchDocListForm(Global.nc.FindDocuments(query), query, true);
+                Form[] same = window.Main.MdiChildren.OfType<frmDocList>().ToArray();
+                same[0].Activate();
+                typeof(MDIMain).GetMethod("UpdateMenuWindow", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window.Main, null);
+                ToolStripMenuItem menu = (ToolStripMenuItem)typeof(MDIMain).GetField("msiWindow", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window.Main);
+                string entry = (Array.IndexOf(window.Main.MdiChildren, same[1]) + 1) + " " + same[1].Text;
+                menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == entry).PerformClick();
+                Assert.Equal(same[0].Text, same[1].Text);
+                Assert.Same(same[1], window.Main.ActiveMdiChild);
+            }
+        }
+
         // Acts in the modal dialog that open() shows, as the user would, and closes it if still up.
         static void InDialog<T>(Action open, Action<T> act) where T : Form
         {

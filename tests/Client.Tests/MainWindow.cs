@@ -25,7 +25,7 @@ namespace Client.Tests
         readonly string[] users;
 
         /// <param name="prepare">writes files into the data folder (Global.Sprav*Path) before the login</param>
-        /// <param name="users">the logins given to the login dialog, each with its name as password</param>
+        /// <param name="users">the logins given to the login dialog, each with its name in lower case as password</param>
         public MainWindow(Action prepare = null, params string[] users)
         {
             this.users = users.Length > 0 ? users : new[] { "user" };
@@ -54,7 +54,7 @@ namespace Client.Tests
                 {
                     string login = logins < users.Length ? users[logins++] : null;
                     f.Controls.Find("textBox1", true)[0].Text = login;
-                    f.Controls.Find("textBox2", true)[0].Text = login;
+                    f.Controls.Find("textBox2", true)[0].Text = login == null ? null : login.ToLower();
                     ((Button)f.Controls.Find(login != null ? "ELBOK" : "ELBCancel", true)[0]).PerformClick();
                 }
                 else if (f is frmDemoInform)

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -18,12 +19,19 @@ namespace Client.Tests
                 new AS.WordsItem { Id = 2, Original = "law", Translate = "закон", Lang_Id = 2 } });
             Global.SpravWords.Load(path);
             File.Delete(path);
+            AS.LangItem english = new AS.LangItem { Id = 2, Name = "Английский" };
+            Global.SpravLangs.Items.Add(english);
 
             using (frmGlossary glossary = new frmGlossary(null))
             {
                 glossary.Show();
                 glossary.SetFilter("hou");
                 ListBox words = FormHelpers.Find<ELListBox>(glossary);
+                Assert.Equal(1, words.Items.Count);
+                // the words of the language picked then still match the text in the box
+                ToolStripComboBox languages = (ToolStripComboBox)FormHelpers.Find<ToolStrip>(glossary).Items["toolStripComboBox1"];
+                languages.SelectedItem = languages.Items.Cast<ELComboBoxItem>().First(l => l.Id == 2);
+                Global.SpravLangs.Items.Remove(english);
                 Assert.Equal(1, words.Items.Count);
                 words.SelectedIndex = 0;
 
