@@ -1027,6 +1027,9 @@ namespace Client
 				tsbSendQuery.Enabled = true;
 				tsbShowInSearch.Enabled = true;
 			}
+			// Remove acts on every selected query row, so any one of them enables it.
+			foreach (DataGridViewRow row in elGrid1.SelectedRows)
+				if (!isPeriodTitleRow(row.Index)) tsbRemove.Enabled = true;
 		}
 
 		private void frmHistory1_Deactivate(object sender, EventArgs e)

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -22,7 +23,9 @@ namespace Client.Tests
 
         static void Click(frmHistory1 history, string[] button)
         {
-            FormHelpers.Find<ToolStrip>(history).Items.Cast<ToolStripItem>().Single(i => i.Text == button[Localizable.lang]).PerformClick();
+            ToolStripItem item = FormHelpers.Find<ToolStrip>(history).Items.Cast<ToolStripItem>().Single(i => i.Text == button[Localizable.lang]);
+            Assert.True(item.Enabled, button[Localizable.lang]);
+            item.PerformClick();
         }
 
         // one query a day, at noon, over the six weeks before today: q1 yesterday, q42 the oldest
@@ -44,9 +47,12 @@ namespace Client.Tests
                 DataGridViewRow[] rows = Queries(history);
                 Assert.Equal(42, rows.Length);
 
-                // a click on the bottom query, a Ctrl+click on the top one, Remove, Yes
+                // a click on the bottom query, a Ctrl+click on the top one and one on its period
+                // title, Remove, Yes
                 Grid(history).CurrentCell = rows[41].Cells[2];
                 rows[0].Selected = true;
+                Grid(history).Rows[rows[0].Index - 1].Selected = true;
+                typeof(frmHistory1).GetMethod("timer1_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(history, new object[] { null, EventArgs.Empty });
                 window.Reply = DialogResult.Yes;
                 Click(history, Localizable.frmHistory.Remove);
                 Assert.Equal(new[] { Localizable.frmHistory.WarningMessageRemove[Localizable.lang] }, window.Messages);
