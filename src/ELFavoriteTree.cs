@@ -294,26 +294,26 @@ namespace Client
         {
             if (SelectedNode != null)
             {
-                //проверим есть ли связь с контролем
-                Client.AS.SearchResult sr = new Client.AS.SearchResult();
-                // Removes the SpravControl link of a selected entry (Tag "-id", in its parent
-                // folder), or those of every entry of a selected folder, before the nodes are
-                // deleted.
+                // A document entry (Tag "-id") takes only its own SpravControl link, in its parent
+                // folder, with it.
                 if (!IsSelectedNodeIsFolder())
                 {
                     Global.SpravControl.Items.Remove(Global.SpravControl.GetItem(-ToInt(SelectedNode.Tag), ToInt(SelectedNode.Parent.Tag)));
+                    DeleteNode(SelectedNode);
+                    return;
                 }
-                else
+                //проверим есть ли связь с контролем
+                Client.AS.SearchResult sr = new Client.AS.SearchResult();
+                // Removes the SpravControl links for every entry of the folder before the nodes
+                // are deleted.
+                sr.Items = Global.SpravFavorite.GetItemById(((int)SelectedNode.Tag)).SearchResultItems.ToArray();
+                foreach (Client.AS.SearchResultItem item in sr.Items)
                 {
-                    sr.Items = Global.SpravFavorite.GetItemById(((int)SelectedNode.Tag)).SearchResultItems.ToArray();
-                    foreach (Client.AS.SearchResultItem item in sr.Items)
+                    if (Global.SpravControl.GetItem(item.Id, Global.SpravFavorite.GetItemById(((int)SelectedNode.Tag)).Id) != null)
                     {
-                        if (Global.SpravControl.GetItem(item.Id, Global.SpravFavorite.GetItemById(((int)SelectedNode.Tag)).Id) != null)
-                        {
-                            Global.SpravControl.Items.Remove(
-                                Global.SpravControl.GetItem(item.Id,
-                                Global.SpravFavorite.GetItemById(((int)SelectedNode.Tag)).Id));
-                        }
+                        Global.SpravControl.Items.Remove(
+                            Global.SpravControl.GetItem(item.Id,
+                            Global.SpravFavorite.GetItemById(((int)SelectedNode.Tag)).Id));
                     }
                 }
 
