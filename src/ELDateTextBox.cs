@@ -88,6 +88,11 @@ namespace Client
                 {
                     this.BackColor = Color.LightCoral;
                 }
+                if (!base.Enabled)
+                {
+                    this.prevBackColor = this.BackColor;
+                    this.BackColor = SystemColors.Control;
+                }
             }
             base.OnTextChanged(e);
         }
