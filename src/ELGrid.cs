@@ -65,19 +65,25 @@ namespace Client
             // Base runs first so the column already has its final Index when the filter slot is
             // added for it.
             base.OnColumnAdded(e);
+            filterColumns.Insert(e.Column.Index, e.Column);
             if (useFilter)
             {
                 filters.AddFilter(e.Column.Index);
             }
         }
 
+        private List<DataGridViewColumn> filterColumns = new List<DataGridViewColumn>();
+
         protected override void OnColumnRemoved(DataGridViewColumnEventArgs e)
         {
-            // The filter slot is removed before base takes the column out, while its index still
-            // refers to it.
-            if (useFilter)
+            // The column's index is already -1 here, so its former position is taken from the
+            // list kept in OnColumnAdded.
+            int removedIndex = filterColumns.IndexOf(e.Column);
+            if (removedIndex >= 0)
+                filterColumns.RemoveAt(removedIndex);
+            if (useFilter && removedIndex >= 0)
             {
-                filters.DeleteFilter(e.Column.Index);
+                filters.DeleteFilter(removedIndex);
             }
             base.OnColumnRemoved(e);
         }
@@ -191,7 +197,7 @@ namespace Client
                 ColumnResized = hti.ColumnIndex;
                 // Within 8 pixels of a cell's left edge the border belongs to the column on the
                 // left; index -1 then means the row header.
-                if (e.X < GetCellDisplayRectangle(ColumnResized, 0, false).Left + 8)
+                if (e.X < GetCellDisplayRectangle(ColumnResized, -1, false).Left + 8)
                     ColumnResized--;
                 ColumnOffset = e.X;
                 if (ColumnResized >= 0)
@@ -219,9 +225,9 @@ namespace Client
                 else
                 {
                     if (ColumnResized >= 0)
-                        Columns[ColumnResized].Width = ColumnWidth - (ColumnOffset - e.X);
+                        Columns[ColumnResized].Width = Math.Max(Columns[ColumnResized].MinimumWidth, ColumnWidth - (ColumnOffset - e.X));
                     else
-                        RowHeadersWidth = ColumnWidth - (ColumnOffset - e.X);
+                        RowHeadersWidth = Math.Max(4, ColumnWidth - (ColumnOffset - e.X));
                 }
             }
             
@@ -274,6 +280,7 @@ namespace Client
 
             foreach (DataGridViewRow row in Rows)
             {
+                if (row.IsNewRow) continue;
                 bool isOk = true;
                 
                 foreach (DataGridViewCell cell in row.Cells)
