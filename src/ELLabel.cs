@@ -142,11 +142,11 @@ namespace Client
                     if (minWidth < point.X + size.Width)
                         minWidth = (int)(point.X + size.Width);
 
-                    // A taller item moves to x 0 lowered by the height gap, e.g. heights 12 then
-                    // 16 move it 4 pixels down.
+                    // A taller item moves the next one to x 0 below it, e.g. a 16 pixel item at
+                    // y 0 moves it to y 16.
                     if (prevSize.Height < size.Height)
                     {
-                        point = new PointF(0, size.Height - prevSize.Height);
+                        point = new PointF(0, point.Y + size.Height);
                         prevSize = size;
                     }
                     else
