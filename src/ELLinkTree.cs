@@ -139,6 +139,9 @@ namespace Client
         public void RefreshLinks()
         {
             this.Nodes.Clear();
+            otherParts.Items[0].DocLinkItems.Clear();
+            foreach (LinkType lt in reverseLinks.Items) lt.DocLinkItems.Clear();
+            foreach (LinkType lt in directLinks.Items) lt.DocLinkItems.Clear();
             int numPartsTo = 0;
             int numPartsFrom = 0;
 
@@ -529,8 +532,8 @@ namespace Client
                     this.SelectedNode.EndEdit(true);
                 }
 
-                // The direction is taken from a leading minus sign in WParam's decimal text.
-                int num = m.WParam.ToString()[0] == '-' ? -1 : 1;
+                // The direction is taken from the sign of the wheel delta in WParam's high word.
+                int num = (short)((m.WParam.ToInt64() >> 16) & 0xFFFF) < 0 ? -1 : 1;
                 if (num > 0)
                 {
                     // 38 and 40 are the Up and Down virtual-key codes, so a forward turn moves up.
