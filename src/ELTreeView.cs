@@ -107,15 +107,17 @@ namespace Client
                     sections.Add(item);
             }
 
-            while (sections.Count > 0)
+            int previousCount = -1;
+            while (sections.Count > 0 && sections.Count != previousCount)
             {
+                previousCount = sections.Count;
                 for (int i = 0; i < sections.Count; i++)
                 {
                     RazdelItem item = sections[i];
                     TreeNode res = AddNode(item);
                     // An item whose parent id is unknown is dropped. One whose parent exists but
-                    // is not yet in the tree stays for the next pass. A hidden parent or a parent
-                    // cycle keeps the loop running forever.
+                    // is not yet in the tree stays for the next pass. Items with a hidden parent or
+                    // in a parent cycle are left out once a pass attaches nothing.
                     if (res != null || list.GetItemById(item.ParentId) == null)
                     {
                         if (res != null && !isAllowedThematics(item.Id))
@@ -230,7 +232,7 @@ namespace Client
                     // every sibling. OnCheckNode resets it.
                     uncheckParent = true;
                     e.Node.Parent.Checked = false;
-                    uncheckParent = true;
+                    uncheckParent = false;
                 }
                 if (!uncheckParent)
                 {
