@@ -294,14 +294,16 @@ namespace Client
                 ret += Localizable.frmDocList.Part[Localizable.lang].Substring(0,
                     Localizable.frmDocList.Part[Localizable.lang].IndexOf(":"))
                     + " — ";
-                // Only the first id is checked for a missing dictionary entry; if a later Part id
-                // is not found, .Name throws.
+                // Later Part ids that are not found in the dictionary are skipped.
                 if (Global.SpravParts.GetItemById(Query.Part[0]) != null)
                 {
                     ret += Global.SpravParts.GetItemById(Query.Part[0]).Name;
                     for (i = 1; i < Query.Part.Length; i++)
                     {
-                        ret += ", " + Global.SpravParts.GetItemById(Query.Part[i]).Name;
+                        if (Global.SpravParts.GetItemById(Query.Part[i]) != null)
+                        {
+                            ret += ", " + Global.SpravParts.GetItemById(Query.Part[i]).Name;
+                        }
                     }
                 }
                 else
