@@ -219,7 +219,7 @@ namespace Client //Не изменять!
             /// This array is separate from frmExtendedSearch.ORSpace, so editing one does not
             /// change the other.
             /// </summary>
-            public static String[] ORSpace = { " ИЛИ ", "OR" };
+            public static String[] ORSpace = { " ИЛИ ", " OR " };
         }
         public static class NetMessage
         {
