@@ -82,7 +82,7 @@ namespace Client
         /// <returns></returns>
         public string ConvertItemToString()
         {
-            string ret = Parent.Id.ToString() + "|" + Parent.Name + "|" + Parent.ParentId.ToString() + "|" + Parent.Order.ToString();
+            string ret = Parent.Id.ToString() + "|" + (Parent.Name ?? "").Replace('|', ' ').Replace('&', ' ') + "|" + Parent.ParentId.ToString() + "|" + Parent.Order.ToString();
             ret += "&" + docID.ToString();
             foreach (List<int> list in linkTypeList)
             {
