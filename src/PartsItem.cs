@@ -70,7 +70,10 @@ namespace Client
                             try
                             {
                                 MemoryStream mem = new MemoryStream(item.Binary);
-                                item.Image = Image.FromStream(mem);
+                                using (Image img = Image.FromStream(mem))
+                                {
+                                    item.Image = new Bitmap(img);
+                                }
                                 mem.Close();
                             }
                             catch { };
