@@ -34,6 +34,7 @@ namespace Client
         public virtual new void Show(Control owner)
         {
             Argument.VerifyNotNull("owner", owner);
+            Owner = owner.FindForm();
             Show();
         }
 
