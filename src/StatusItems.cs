@@ -80,7 +80,8 @@ namespace Client
                             // still kept.
                             try {
                                 MemoryStream ms = new MemoryStream(item.Binary);
-                                item.Image = Image.FromStream(ms);
+                                using (Image img = Image.FromStream(ms))
+                                    item.Image = new Bitmap(img);
                                 ms.Close();
                             }
                             catch { }
