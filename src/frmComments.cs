@@ -128,14 +128,18 @@ namespace Client
             // Keeps the button 10 px from the right edge. With a width of 392 it sits at x = 392 -
             // 16 - 10 = 366.
             elButtonClose.Location = new Point(this.Width - elButtonClose.Width - 10, 10);
+            elButtonClose.Click -= new EventHandler(elButtonClose_Click);
             elButtonClose.Click += new EventHandler(elButtonClose_Click);
             panel1.Controls.Add(elButtonClose);
             //сам эдитор
             editor.Size = new Size(Width - Global.ShadowMargins.CloseButtonMargins, Height - 50);
             // The editor starts below the close button row.
             editor.Location = new Point(0, 36);
+            editor.Load -= new EventHandler(editor_Load);
             editor.Load += new EventHandler(editor_Load);
+            editor.KeyDown -= new KeyEventHandler(editor_KeyDown);
             editor.KeyDown += new KeyEventHandler(editor_KeyDown);
+            editor.XLinkClick -= new dXLinkClick(editor_XLinkClick);
             editor.XLinkClick += new dXLinkClick(editor_XLinkClick);
             //устанавливаем цвет подсветки выбранного в эдиторе
             OdfEditor.Global.Options.SelectionColor = Global.ELSelectionEditorColor;
@@ -149,7 +153,7 @@ namespace Client
             // The menu is rebuilt on every opening. Clearing first stops items from piling up, and
             // with no source control the menu opens empty.
             contextMenuStrip1.Items.Clear();
-            if (c != null)
+            if (c != null && api != null)
             {
                 contextMenuStrip1.Items.Add(new ToolStripMenuItem(Localizable.ContextMenu.SelectAll[Localizable.lang], null, this.OnSelectAll));
                 contextMenuStrip1.Items.Add(new ToolStripMenuItem(Localizable.ContextMenu.ClearSelection[Localizable.lang], null, this.OnClearSelection));
