@@ -163,14 +163,14 @@ namespace Client
                         Image.FromStream(assembly.GetManifestResourceStream("Client.Resources.Copy_16x16.png")), OnCopyOrigClick));
                     // Copy stays visible but disabled when nothing is selected, so the menu layout
                     // does not shift.
-                    if (api1.Selection == null || api1.Selection.Text() == "")
+                    if (api1 == null || api1.Selection == null || api1.Selection.Text() == "")
                         contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Enabled = false;
                 }
                 else
                 {
                     contextMenuStrip1.Items.Add(new ToolStripMenuItem(Localizable.ContextMenu.Copy[Localizable.lang],
                         Image.FromStream(assembly.GetManifestResourceStream("Client.Resources.Copy_16x16.png")), OnCopyClick));
-                    if (api2.Selection == null || api2.Selection.Text() == "")
+                    if (api2 == null || api2.Selection == null || api2.Selection.Text() == "")
                         contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Enabled = false;
                 }
                 contextMenuStrip1.Items.Add(new ToolStripSeparator());
@@ -182,7 +182,7 @@ namespace Client
 
                     // Glossary lookup is offered only on the original, and only with a non-empty
                     // selection, because it passes the selected text.
-                    if (api1.Selection != null && api1.Selection.Text() != "")
+                    if (api1 != null && api1.Selection != null && api1.Selection.Text() != "")
                         contextMenuStrip1.Items.Add(new ToolStripMenuItem(Localizable.ContextMenu.FindInGlossary[Localizable.lang],
                             Image.FromStream(assembly.GetManifestResourceStream("Client.Resources.glossary16x16.png")), OnGlossaryClick));
 
