@@ -883,6 +883,7 @@ namespace Client
                 // first loses the quotes, leaving [  abc  ], then loses the spaces, leaving [abc].
                 // If quotes sit inside the spaces, as [ "abc" ], the quotes stay, because Trim
                 // only removes characters at the ends.
+                query.Name = tbTitle.Text;
                 query.Name = query.Name.Trim('"');
                 query.Name = query.Name.Trim(' ');
                 // Each single quote is doubled. For example, l'acte becomes l''acte, which is the
@@ -892,6 +893,7 @@ namespace Client
             }
             if (query.OName != null)
             {
+                query.OName = tbTitle.Text;
                 query.OName = query.OName.Trim('"');
                 query.OName = query.OName.Trim(' ');
                 query.OName = query.OName.Replace("'", "''");
@@ -1073,16 +1075,16 @@ namespace Client
 
             // Название
             rbTitleRus.Checked = true;
-            if (query.Name != null)
+            if (queryToShow.Name != null)
             {
-                tbTitle.Text = query.Name;
+                tbTitle.Text = queryToShow.Name;
             }
-            if (query.OName != null)
+            if (queryToShow.OName != null)
             {
-                tbTitle.Text = query.OName;
+                tbTitle.Text = queryToShow.OName;
                 rbTitleOrg.Checked = true;
             }
-            if (query.Name == null && query.OName == null)
+            if (queryToShow.Name == null && queryToShow.OName == null)
             {
                 ClearTextBox(tbTitle, bClearTitle);
             }
