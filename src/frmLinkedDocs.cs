@@ -629,9 +629,9 @@ namespace Client
         }
         /// <summary>
         /// The menu is rebuilt from scratch on each opening, according to which control was
-        /// right-clicked. The grid gets the full set of commands. The details group gets only
-        /// copy-all and details. Any other source gets an empty menu, and opening is never
-        /// cancelled.
+        /// right-clicked. The grid gets the full set of commands while a row is selected. The
+        /// details group gets only copy-all and details. Any other source gets an empty menu, and
+        /// opening is never cancelled.
         /// </summary>
         private void contextMenuStrip1_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
@@ -644,7 +644,7 @@ namespace Client
             contextMenuStrip1.Items.Clear();
             if (sourceControl != null)
             {
-                if (sourceControl == elGrid1)
+                if (sourceControl == elGrid1 && elGrid1.SelectedRows.Count > 0)
                 {
                     contextMenuStrip1.Items.Add(new ToolStripMenuItem(Localizable.ContextMenu.Open[Localizable.lang], null, new EventHandler(OnOpen)));
                     contextMenuStrip1.Items.Add("-");
@@ -790,6 +790,7 @@ namespace Client
             {
                 doc = dc.DocItem;
             }
+            if (doc == null) return;
             passport += (Localizable.frmDocList.Name[Localizable.lang] + ' ');
             if (doc.Name == null || doc.Name == "")
             {
@@ -992,6 +993,7 @@ namespace Client
             {
                 doc = dc.DocItem;
             }
+            if (doc == null) return;
             if (doc.Name != null)
             {
                 passport = doc.Name;
@@ -1010,6 +1012,7 @@ namespace Client
             {
                 doc = dc.DocItem;
             }
+            if (doc == null) return;
             if (doc.OName != null)
             {
                 passport = doc.OName;
@@ -1028,6 +1031,7 @@ namespace Client
             {
                 doc = dc.DocItem;
             }
+            if (doc == null) return;
             if (doc.Id != 0)
             {
                 passport = doc.Id.ToString();
@@ -1046,6 +1050,7 @@ namespace Client
             {
                 doc = dc.DocItem;
             }
+            if (doc == null) return;
             if (doc.DocNumber != null)
             {
                 passport = doc.DocNumber;
@@ -1064,6 +1069,7 @@ namespace Client
             {
                 doc = dc.DocItem;
             }
+            if (doc == null) return;
             // A zero id or an id unknown to the lookup table both give an empty string.
             if (doc.DocType != 0 && Global.SpravDocTypes.GetItemById(doc.DocType) != null)
             {
@@ -1083,6 +1089,7 @@ namespace Client
             {
                 doc = dc.DocItem;
             }
+            if (doc == null) return;
             // DateTime.MinValue marks an unset date here, as in the passport and the details
             // panel.
             if (doc.DateAccept != DateTime.MinValue)
@@ -1103,6 +1110,7 @@ namespace Client
             {
                 doc = dc.DocItem;
             }
+            if (doc == null) return;
             if (doc.DateEntry != DateTime.MinValue)
             {
                 passport = doc.DateEntry.ToLongDateString();
@@ -1121,6 +1129,7 @@ namespace Client
             {
                 doc = dc.DocItem;
             }
+            if (doc == null) return;
             if (doc.Revision != DateTime.MinValue)
             {
                 passport = doc.Revision.ToLongDateString();
@@ -1139,6 +1148,7 @@ namespace Client
             {
                 doc = dc.DocItem;
             }
+            if (doc == null) return;
             if (doc.Status != 0 && Global.SpravStatus.GetItemById(doc.Status) != null)
             {
                 passport = Global.SpravStatus.GetItemById(doc.Status).Name;
@@ -1157,6 +1167,7 @@ namespace Client
             {
                 doc = dc.DocItem;
             }
+            if (doc == null) return;
             if (doc.Part != 0 && Global.SpravParts.GetItemById(doc.Part) != null)
             {
                 passport = Global.SpravParts.GetItemById(doc.Part).Name;
@@ -1175,6 +1186,7 @@ namespace Client
             {
                 doc = dc.DocItem;
             }
+            if (doc == null) return;
             if (doc.Org != 0 && Global.SpravOrgs.GetItemById(doc.Org) != null)
             {
                 passport = Global.SpravOrgs.GetItemById(doc.Org).Name;
@@ -1193,6 +1205,7 @@ namespace Client
             {
                 doc = dc.DocItem;
             }
+            if (doc == null) return;
             if (doc.OrgReg != 0 && Global.SpravOrgsReg.GetItemById(doc.OrgReg) != null)
             {
                 passport = Global.SpravOrgsReg.GetItemById(doc.OrgReg).Name;
@@ -1211,6 +1224,7 @@ namespace Client
             {
                 doc = dc.DocItem;
             }
+            if (doc == null) return;
             if (doc.Press != 0 && Global.SpravPress.GetItemById(doc.Press) != null)
             {
                 passport = Global.SpravPress.GetItemById(doc.Press).Name;
@@ -1229,6 +1243,7 @@ namespace Client
             {
                 doc = dc.DocItem;
             }
+            if (doc == null) return;
             // The same rule as in the full passport: nothing is copied unless the first thematic
             // id resolves.
             if (doc.Thematics != null && doc.Thematics.Length > 0 && Global.SpravRazdel.GetItemById(doc.Thematics[0]) != null)
@@ -1254,6 +1269,7 @@ namespace Client
             {
                 doc = dc.DocItem;
             }
+            if (doc == null) return;
             if (doc.Lang != 0 && Global.SpravLangs.GetItemById(doc.Lang) != null)
             {
                 passport = Global.SpravLangs.GetItemById(doc.Lang).Name;
