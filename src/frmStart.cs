@@ -659,7 +659,7 @@ namespace Client
             System.Windows.Forms.Control owner = this.contextMenuStrip1.SourceControl;
             // Clear the ContextMenuStrip control's Items collection.
             contextMenuStrip1.Items.Clear();
-            if (owner != null)
+            if (owner != null && owner.Tag != null)
             {
                 currentDoc = (ELLabel)owner;
 
