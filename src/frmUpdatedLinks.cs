@@ -538,13 +538,19 @@ namespace Client
 
 
         /// <summary>
-        /// Calls CreateForm again on the same control instances, so event handlers and columns are
-        /// added once more on each resize.
+        /// Replaces the button and grids with new instances and calls CreateForm again, so event
+        /// handlers and columns are added only once per instance.
         /// </summary>
         public void ResizePanel(Rectangle container)
         {
             Container = container;
             SetSize();
+            elButtonClose.Dispose();
+            ELGridDocName.Dispose();
+            ELGrid1.Dispose();
+            elButtonClose = new ELButton();
+            ELGridDocName = new ELGrid();
+            ELGrid1 = new ELGrid();
             CreateForm();
         }
 
