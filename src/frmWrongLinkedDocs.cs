@@ -584,7 +584,7 @@ namespace Client
             contextMenuStrip1.Items.Clear();
             if (sourceControl != null)
             {
-                if (sourceControl == elGrid1)
+                if (sourceControl == elGrid1 && elGrid1.SelectedRows.Count > 0)
                 {
                     contextMenuStrip1.Items.Add(new ToolStripMenuItem(Localizable.ContextMenu.Open[Localizable.lang], null, new EventHandler(OnOpen)));
                     contextMenuStrip1.Items.Add("-");
@@ -680,8 +680,7 @@ namespace Client
             {
                 item = de.DocItem;
             }
-            // The item is dereferenced even when GetDocument returned null; every copy handler
-            // below follows the same pattern.
+            if (item == null) return;
             s = Localizable.frmDocList.Name[Localizable.lang] + " ";
             if (item.Name == null || item.Name == "")
             {
@@ -870,6 +869,7 @@ namespace Client
             {
                 item = de.DocItem;
             }
+            if (item == null) return;
             if (item.Name != null)
             {
                 s = item.Name;
@@ -887,6 +887,7 @@ namespace Client
             {
                 item = de.DocItem;
             }
+            if (item == null) return;
             if (item.OName != null)
             {
                 s = item.OName;
@@ -904,6 +905,7 @@ namespace Client
             {
                 item = de.DocItem;
             }
+            if (item == null) return;
             if (item.Id != 0)
             {
                 s = item.Id.ToString();
@@ -921,6 +923,7 @@ namespace Client
             {
                 item = de.DocItem;
             }
+            if (item == null) return;
             if (item.DocNumber != null)
             {
                 s = item.DocNumber;
@@ -938,6 +941,7 @@ namespace Client
             {
                 item = de.DocItem;
             }
+            if (item == null) return;
             if (item.DocType != 0 && Global.SpravDocTypes.GetItemById(item.DocType) != null)
             {
                 s = Global.SpravDocTypes.GetItemById(item.DocType).Name;
@@ -955,6 +959,7 @@ namespace Client
             {
                 item = de.DocItem;
             }
+            if (item == null) return;
             if (item.DateAccept!=DateTime.MinValue)
             {
                 s = item.DateAccept.ToLongDateString();
@@ -972,6 +977,7 @@ namespace Client
             {
                 item = de.DocItem;
             }
+            if (item == null) return;
             if (item.DateEntry != DateTime.MinValue)
             {
                 s = item.DateEntry.ToLongDateString();
@@ -989,6 +995,7 @@ namespace Client
             {
                 item = de.DocItem;
             }
+            if (item == null) return;
             if (item.Revision != DateTime.MinValue)
             {
                 s = item.Revision.ToLongDateString();
@@ -1006,6 +1013,7 @@ namespace Client
             {
                 item = de.DocItem;
             }
+            if (item == null) return;
             if (item.Status != 0 && Global.SpravStatus.GetItemById(item.Status) != null)
             {
                 s = Global.SpravStatus.GetItemById(item.Status).Name;
@@ -1023,6 +1031,7 @@ namespace Client
             {
                 item = de.DocItem;
             }
+            if (item == null) return;
             if (item.Part != 0 && Global.SpravParts.GetItemById(item.Part) != null)
             {
                 s = Global.SpravParts.GetItemById(item.Part).Name;
@@ -1040,6 +1049,7 @@ namespace Client
             {
                 item = de.DocItem;
             }
+            if (item == null) return;
             if (item.Org != 0 && Global.SpravOrgs.GetItemById(item.Org) != null)
             {
                 s = Global.SpravOrgs.GetItemById(item.Org).Name;
@@ -1057,6 +1067,7 @@ namespace Client
             {
                 item = de.DocItem;
             }
+            if (item == null) return;
             if (item.OrgReg != 0 && Global.SpravOrgsReg.GetItemById(item.OrgReg) != null)
             {
                 s = Global.SpravOrgsReg.GetItemById(item.OrgReg).Name;
@@ -1074,6 +1085,7 @@ namespace Client
             {
                 item = de.DocItem;
             }
+            if (item == null) return;
             if (item.Press != 0 && Global.SpravPress.GetItemById(item.Press) != null)
             {
                 s = Global.SpravPress.GetItemById(item.Press).Name;
@@ -1091,6 +1103,7 @@ namespace Client
             {
                 item = de.DocItem;
             }
+            if (item == null) return;
              if (item.Thematics != null && item.Thematics.Length > 0 && Global.SpravRazdel.GetItemById(item.Thematics[0])!=null)
              {
                     List<string> thems;
@@ -1114,6 +1127,7 @@ namespace Client
             {
                 item = de.DocItem;
             }
+            if (item == null) return;
             if (item.Lang != 0 && Global.SpravLangs.GetItemById(item.Lang) != null)
             {
                 s = Global.SpravLangs.GetItemById(item.Lang).Name;
@@ -1302,13 +1316,14 @@ namespace Client
                 // searching.
                 query.Visible = 4;
                 SearchResult result = Global.nc.FindDocuments(query);
+                if (result.Items == null || result.Items.Length == 0) continue;
                 row.Cells[0].Style.BackColor = color;
                 row.Cells[1].Style.BackColor = color;
                 row.Cells[2].Style.BackColor = color;
                 row.Cells[0].Style.ForeColor = color1;
                 row.Cells[1].Style.ForeColor = color1;
                 row.Cells[2].Style.ForeColor = color1;
-                // Only the first search hit is used, so a query that returns no items throws here;
+                // Only the first search hit is used, and a query that returns no items adds no row;
                 // the row's tag is that hit's Id, not the link's DocId.
                 PartsItem part = Global.SpravParts.GetItemById(result.Items[0].Part);
                 if (part != null)
