@@ -186,14 +186,16 @@ namespace Client
             }
             // A child can come before its parent in the list. Passes repeat until every item is
             // placed, or until it is dropped because its parent id matches no item.
-            while (itemsAll.Count > 0)
+            int previousCount = -1;
+            while (itemsAll.Count > 0 && itemsAll.Count != previousCount)
             {
+                previousCount = itemsAll.Count;
                 for (int i = 0; i < itemsAll.Count; i++)
                 {
                     FavoriteItem item = itemsAll[i];
                     TreeNode node = AddNode(item);
                     // An item whose parent exists but is not yet on the tree stays for the next
-                    // pass. If a parent never gets placed, the loop never ends.
+                    // pass. Items in a parent cycle are left out once a pass places nothing.
                     if (node != null || list.GetItemById(item.ParentId) == null)
                     {
                         itemsAll.Remove(item);
@@ -1144,7 +1146,7 @@ namespace Client
                         SelectedNode.EndEdit(true);
                     }
                     //обработка прокрутки колесиком
-                    msgWheelDir = m.WParam.ToString()[0] == '-' ? -1 : 1;
+                    msgWheelDir = (short)((m.WParam.ToInt64() >> 16) & 0xFFFF) < 0 ? -1 : 1;
                     if (msgWheelDir > 0)
                     {
                         SendMessage(this.Handle, WM_KEYDOWN, new IntPtr(38), IntPtr.Zero);
