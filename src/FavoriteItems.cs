@@ -250,9 +250,9 @@ namespace Client
             StreamWriter swriter = new StreamWriter(fs);
             foreach (FavoriteItem data in items)
             {
-                // Names are written unescaped; a '|' inside a name shifts every later field on
-                // reload.
-                swriter.WriteLine("true" + "|" + data.Id.ToString() + "|" + data.Name + "|" + data.ParentId.ToString() + "|" + data.Order.ToString());
+                // A '|' in a folder name is written as a space, as it would shift every later
+                // field on reload.
+                swriter.WriteLine("true" + "|" + data.Id.ToString() + "|" + (data.Name ?? "").Replace('|', ' ') + "|" + data.ParentId.ToString() + "|" + data.Order.ToString());
                 if (data.SearchResultItems.Count > 0)
                 {
                     foreach (SearchResultItem doc in data.SearchResultItems)
