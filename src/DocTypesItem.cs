@@ -85,7 +85,8 @@ namespace Client
                             {
                                 //вытаскиваем картинку из списков
                                 System.IO.Stream s = new System.IO.MemoryStream(docTypesItem.Binary);
-                                docTypesItem.Image = System.Drawing.Image.FromStream(s);
+                                using (System.Drawing.Image img = System.Drawing.Image.FromStream(s))
+                                    docTypesItem.Image = new System.Drawing.Bitmap(img);
                                 s.Close();
                             }
                             catch { }
