@@ -15,12 +15,12 @@ namespace Client.Tests
         public void WatchedDocumentWithANewLinkIsReportedAfterLogin()
         {
             // Watched before the login: document 1 in "Налоги" before document 3 amended it, and
-            // document 2 in "НДС" with its repeal by document 4 already accepted.
+            // document 2 in "НДС & акцизы" with its repeal by document 4 already accepted.
             Action watchList = () =>
             {
                 OnControlItems watched = new OnControlItems();
                 watched.Items.Add(new OnControlItem(1, new FavoriteItem { Id = 2, Name = "Налоги", IsFolder = true }));
-                OnControlItem vat = new OnControlItem(2, new FavoriteItem { Id = 3, Name = "НДС", IsFolder = true });
+                OnControlItem vat = new OnControlItem(2, new FavoriteItem { Id = 3, Name = "НДС & акцизы", IsFolder = true });
                 vat.NewLinks.Add(new AS.DocLinkItem { DocId = 4, LinkType = 3 });
                 vat.AcceptAllNewLinks();
                 watched.Items.Add(vat);
@@ -31,6 +31,7 @@ namespace Client.Tests
             {
                 Assert.True(Global.nc.ConnectionState.Connected);
                 Assert.Equal(new[] { Localizable.Messages.Amendments[Localizable.lang] + "Налоги\r\n" }, window.Messages);
+                Assert.NotNull(Global.SpravControl.GetItem(2, 3));
             }
         }
 

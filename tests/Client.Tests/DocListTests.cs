@@ -135,6 +135,17 @@ namespace Client.Tests
         }
 
         [Fact]
+        public void StartPanelOffersTheDocumentMenuOnlyOnRecentRowsThatHoldADocument()
+        {
+            using (MainWindow window = new MainWindow(ViewedBefore))
+            {
+                // two documents viewed: rows 1 and 2 hold them, rows 3 to 5 are empty
+                Assert.NotEmpty(ContextMenu(window.Main.frmStart.Controls.Find("elLabel2", true)[0]));
+                Assert.Empty(ContextMenu(window.Main.frmStart.Controls.Find("elLabel3", true)[0]));
+            }
+        }
+
+        [Fact]
         public void QuickSearchListsADocumentFoundByItsTextAndItsNameOnce()
         {
             using (MainWindow window = new MainWindow())

@@ -75,6 +75,42 @@ namespace Client.Tests
         }
 
         [Fact]
+        public void ATitleIsSentAsTypedEachTimeAndAQueryFromHistoryKeepsItsTitle()
+        {
+            AS.OnLogin info;
+            Global.nc = StandInServer.Connect(out info);
+            List<string> sent = new List<string>();
+            form.CbShowDocList = (result, query, ctrl) => sent.Add(query.Name);
+            Find<TextBox>(form, "tbTitle").Text = "Закон 'О данных'";
+            Click(Find<Control>(form, "bAccept"));
+            Click(Find<Control>(form, "bAccept"));
+            Global.nc.ConnectionState.Connected = false;
+            Assert.Equal(new[] { "Закон ''О данных''", "Закон ''О данных''" }, sent);
+
+            // an original title shown from history, then a translated one
+            form.ShowQuery(new AS.SearchQuery { OName = "Κώδικας" });
+            form.ShowQuery(new AS.SearchQuery { Name = "Кодекс" });
+            Assert.Equal("Кодекс", Find<TextBox>(form, "tbTitle").Text);
+            Assert.Equal("Кодекс", Query().Name);
+        }
+
+        [Fact]
+        public void UntickingASectionUnderATickedOneUnticksItsOwnSubsections()
+        {
+            RazdelItems sections = new RazdelItems();
+            sections.Items.Add(new RazdelItem { Id = 1, Name = "Налоги" });
+            sections.Items.Add(new RazdelItem { Id = 2, Name = "Налог на добавленную стоимость", ParentId = 1 });
+            sections.Items.Add(new RazdelItem { Id = 3, Name = "Ставки", ParentId = 2 });
+            ELTreeView tree = new ELTreeView(sections, new ImageList());
+            tree.RefreshData();
+
+            tree.Nodes[0].Checked = true;
+            Assert.Equal(new[] { 1, 2, 3 }, tree.GetResult());
+            tree.Nodes[0].Nodes[0].Checked = false;
+            Assert.Empty(tree.GetResult());
+        }
+
+        [Fact]
         public void ClearEmptiesTheQuery()
         {
             PickJurisdictions("Кипр");
