@@ -626,7 +626,7 @@ namespace Client
                     // An empty separator array splits on whitespace.
                     string[] temp = Items[0].Value.Split(new char[0]);
 
-                    foreach (string s in QuickSearchTools.TitleРrepositions)
+                    foreach (string s in QuickSearchTools.TitlePrepositions)
                     {
                         if (string.Compare(temp[0], s, StringComparison.CurrentCultureIgnoreCase) == 0)
                         {

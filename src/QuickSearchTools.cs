@@ -11,11 +11,11 @@ namespace Client
         /// <summary>
         /// Words that, after a document type, start the title of the document: "Положение о ...".
         /// </summary>
-        public static string[] TitleРrepositions = { "о", "об", "обо", "по", "on", "of" };
+        public static string[] TitlePrepositions = { "о", "об", "обо", "по", "on", "of" };
 
         /// <summary>
         /// All prepositions that may follow a document type; the title ones are added by
-        /// isРreposition.
+        /// isPreposition.
         /// </summary>
         static string[] Prepositions = { "в", "во", "на", "с", "со", "к", "ко", "для", "от", "из", "за", "при", "до", "in", "for", "to", "from" };
 
@@ -72,14 +72,14 @@ namespace Client
             return isInList(MixTypes, value);
         }
 
-        public static bool isРreposition(string word)
+        public static bool isPreposition(string word)
         {
-            return isInList(TitleРrepositions, word) || isInList(Prepositions, word);
+            return isInList(TitlePrepositions, word) || isInList(Prepositions, word);
         }
 
-        public static bool isРrepositionInTitle(string word)
+        public static bool isPrepositionInTitle(string word)
         {
-            return isInList(TitleРrepositions, word);
+            return isInList(TitlePrepositions, word);
         }
 
         /// <summary>

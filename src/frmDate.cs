@@ -23,7 +23,7 @@ namespace Client
 			/// <summary>
 			/// Дата вступления в силу
 			/// </summary>
-			ComеIntoForceDate
+			ComeIntoForceDate
 		}
 		/// <summary>
 		/// MinValue means "no date entered" for both fields.

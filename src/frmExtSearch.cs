@@ -32,7 +32,7 @@ namespace Client
             InitializeComponent();
             // Both date dialogs are of the same class, so each must be told which date it edits.
             frmIssueDate.FrmDateType = frmDate.DateTypes.IssueDate;
-            frmComeIntoDate.FrmDateType = frmDate.DateTypes.ComеIntoForceDate;
+            frmComeIntoDate.FrmDateType = frmDate.DateTypes.ComeIntoForceDate;
         }
 
         private void SetHelp()

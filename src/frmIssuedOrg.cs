@@ -47,7 +47,7 @@ namespace Client
             this.Text = Localizable.frmDocList.Org[Localizable.lang].Substring(0, Localizable.frmDocList.Org[Localizable.lang].IndexOf(":"));
 
 
-            Pоpulate();
+            Populate();
         }
 
         private void buttonClear_Click(object sender, EventArgs e)
@@ -65,7 +65,7 @@ namespace Client
             elListBox1.Font = Global.ELTextFont;
         }
 
-        private void Pоpulate()
+        private void Populate()
         {
             if (elListBox1.Items.Count == 0)
             {

@@ -42,7 +42,7 @@ namespace Client
             elListBox1.DrawItem += 
                 new DrawItemEventHandler(ELLJurisdictions_DrawItem);
 
-            Pоpulate();
+            Populate();
         }
 
         void ELLJurisdictions_DrawItem(object sender, DrawItemEventArgs e)
@@ -119,7 +119,7 @@ namespace Client
         //
         // Заполняет список юрисдикций
         //
-        private void Pоpulate()
+        private void Populate()
         {
             elListBox1.Items.Clear();
             elListBox1.BeginUpdate();

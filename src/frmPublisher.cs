@@ -119,7 +119,7 @@ namespace Client
             // The title is the localized publisher label cut before its colon. If the label has no
             // colon, IndexOf gives -1 and Substring throws.
             Text = Localizable.frmDocList.Publisher[Localizable.lang].Substring(0, Localizable.frmDocList.Publisher[Localizable.lang].IndexOf(":"));
-            Pоpulate();
+            Populate();
         }
 
         private void buttonClear_Click(object sender, EventArgs e)
@@ -137,7 +137,7 @@ namespace Client
             elListBox1.Font = Global.ELTextFont;
         }
 
-        private void Pоpulate()
+        private void Populate()
         {
             // The list is filled only once, so loading the form again keeps the existing items.
             if (elListBox1.Items.Count == 0)

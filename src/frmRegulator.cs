@@ -51,7 +51,7 @@ namespace Client
             // "Regulator". A label without a colon makes IndexOf return -1 and Substring throw.
             this.Text = Localizable.frmDocList.Regulator[Localizable.lang]
                                               .Substring(0, Localizable.frmDocList.Regulator[Localizable.lang].IndexOf(":"));
-            Pоpulate();
+            Populate();
         }
 
         private void buttonClear_Click(Object sender, EventArgs e)
@@ -68,7 +68,7 @@ namespace Client
             this.elListBox1.Font = Global.ELTextFont;
         }
 
-        private void Pоpulate()
+        private void Populate()
         {
             // The list is filled only once, so a repeated Load keeps the existing items and any
             // selection.

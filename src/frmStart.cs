@@ -2326,7 +2326,7 @@ namespace Client
                             // word starts a document title, such as "Regulation on ...".
                             string containerDoutbt = this.composition.Items[this.composition.Items.IndexOf(item) + 1].Value.Trim();
                             string[] containerDoutbts = containerDoutbt.Split(' ');
-                            if (QuickSearchTools.isРrepositionInTitle(containerDoutbts[0]))
+                            if (QuickSearchTools.isPrepositionInTitle(containerDoutbts[0]))
                             {
                                 this.composition.ConvertToDocTitle(this.composition.Items.IndexOf(item), true);
                                 break;
@@ -2501,7 +2501,7 @@ namespace Client
                 if (oname.Trim() != "")
                 {
                     string[] ovarianations = oname.Trim().Split(' ');
-                    if (QuickSearchTools.isРreposition(ovarianations[0]))
+                    if (QuickSearchTools.isPreposition(ovarianations[0]))
                     {
                         oname = "";
                         for (int j = 1; j < ovarianations.Length; j++)
@@ -2551,7 +2551,7 @@ namespace Client
                     }
                     else
                     {
-                        foreach (string nexts in QuickSearchTools.TitleРrepositions)
+                        foreach (string nexts in QuickSearchTools.TitlePrepositions)
                         {
                             if (str.IndexOf(dt.Name + " " + nexts, StringComparison.CurrentCultureIgnoreCase) > -1)
                             {
