@@ -1149,11 +1149,11 @@ namespace Client
                     msgWheelDir = (short)((m.WParam.ToInt64() >> 16) & 0xFFFF) < 0 ? -1 : 1;
                     if (msgWheelDir > 0)
                     {
-                        SendMessage(this.Handle, WM_KEYDOWN, new IntPtr(38), IntPtr.Zero);
+                        SendMessage(this.Handle, WM_KEYDOWN, new IntPtr((int)Keys.Up), IntPtr.Zero);
                     }
                     else
                     {
-                        SendMessage(this.Handle, WM_KEYDOWN, new IntPtr(40), IntPtr.Zero);
+                        SendMessage(this.Handle, WM_KEYDOWN, new IntPtr((int)Keys.Down), IntPtr.Zero);
                     }
                     break;
                 default:

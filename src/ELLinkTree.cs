@@ -536,12 +536,12 @@ namespace Client
                 int num = (short)((m.WParam.ToInt64() >> 16) & 0xFFFF) < 0 ? -1 : 1;
                 if (num > 0)
                 {
-                    // 38 and 40 are the Up and Down virtual-key codes, so a forward turn moves up.
-                    SendMessage(this.Handle, WM_KEYDOWN, (IntPtr)38, IntPtr.Zero);
+                    // A forward turn sends Up and a backward one Down.
+                    SendMessage(this.Handle, WM_KEYDOWN, (IntPtr)Keys.Up, IntPtr.Zero);
                 }
                 else
                 {
-                    SendMessage(this.Handle, WM_KEYDOWN, (IntPtr)40, IntPtr.Zero);
+                    SendMessage(this.Handle, WM_KEYDOWN, (IntPtr)Keys.Down, IntPtr.Zero);
                 }
             }
             else

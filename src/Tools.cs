@@ -942,16 +942,16 @@ namespace Client
 
             public Keywords()
             {
-                items[0] = new List<string>();
-                items[1] = new List<string>();
-                items[2] = new List<string>();
+                items[(int)SearchField.AND] = new List<string>();
+                items[(int)SearchField.Exact] = new List<string>();
+                items[(int)SearchField.OR] = new List<string>();
             }
 
             public Keywords(string val)
             {
-                items[0] = new List<string>();
-                items[1] = new List<string>();
-                items[2] = new List<string>();
+                items[(int)SearchField.AND] = new List<string>();
+                items[(int)SearchField.Exact] = new List<string>();
+                items[(int)SearchField.OR] = new List<string>();
                 this.ParseString(val);
             }
 
@@ -1074,7 +1074,7 @@ namespace Client
                     {
                         str += Localizable.frmExtendedSearch.ORSpace[Localizable.lang] + Tools.ReplaceBrackets(items[(int)SearchField.OR][i], false);
                     }
-                    if(items[0].Count+items[1].Count>0) str += ")";
+                    if(items[(int)SearchField.AND].Count+items[(int)SearchField.Exact].Count>0) str += ")";
                 }
                 return str;
             }

@@ -76,7 +76,7 @@ namespace Client
                 CreateParams cp = base.CreateParams;
                 // WS_EX_TRANSPARENT makes the window paint after its siblings, so what lies below
                 // shows through.
-                cp.ExStyle |= 0x20;
+                cp.ExStyle |= WinUser.WS_EX_TRANSPARENT;
                 return cp;
             }
         }

@@ -32,7 +32,7 @@ namespace Client
             {
                 CreateParams cp = base.CreateParams;
 
-                cp.ExStyle |= 0x00000020; // WS_EX_TRANSPARENT
+                cp.ExStyle |= WinUser.WS_EX_TRANSPARENT;
                 return cp;
             }
         }

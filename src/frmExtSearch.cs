@@ -857,10 +857,10 @@ namespace Client
         }
         private void bAccept_Click(object sender, EventArgs e)
         {
-            // GetKeyState with 0x11 reads the Ctrl key; the high bit (0x8000) is set while the key
+            // GetKeyState reads the Ctrl key; the high bit (0x8000) is set while the key
             // is held down. This catches a Ctrl+click on the button, which the key handlers never
             // see. OnOK passes the flag on to CbShowDocList.
-            KeyCtrl = (GetKeyState(0x11) & 0x8000) == 0x8000 ? true : false;
+            KeyCtrl = (GetKeyState((int)Keys.ControlKey) & 0x8000) == 0x8000 ? true : false;
             OnOK();
         }
 

@@ -434,8 +434,8 @@ namespace Client
 		void elGrid1_KeyDown(object sender, KeyEventArgs e)
 		{
 			// The key state is read here because Ctrl is part of the Enter press. Bit 0x8000 of
-			// the result means the key is down, and 0x11 is the Ctrl virtual-key code.
-			KeyCtrl = ((GetKeyState(0x11) & 0x8000) == 0x8000);
+			// the result means the key is down.
+			KeyCtrl = ((GetKeyState((int)Keys.ControlKey) & 0x8000) == 0x8000);
 			if (e.KeyCode == Keys.Return)
 			{
 				SendQuery();
@@ -471,7 +471,7 @@ namespace Client
 							{
 								int selectedRowIndex = elGrid1.SelectedRows[0].Index;
 								int im = indexModifier(elGrid1.SelectedRows[0].Index);
-								KeyCtrl = ((GetKeyState(0x11) & 0x8000) == 0x8000);
+								KeyCtrl = ((GetKeyState((int)Keys.ControlKey) & 0x8000) == 0x8000);
 								SendQuery();
 							}
 						}
@@ -903,7 +903,7 @@ namespace Client
 
 		void OnSend(object sender, EventArgs e)
 		{			
-			KeyCtrl = ((GetKeyState(0x11) & 0x8000) == 0x8000);
+			KeyCtrl = ((GetKeyState((int)Keys.ControlKey) & 0x8000) == 0x8000);
 			SendQuery();
 		}
 

@@ -53,7 +53,7 @@ namespace Server
             {
                 string name = Uri.UnescapeDataString(req.Url.AbsolutePath).TrimStart('/');
                 string path = Path.Combine(www, name);
-                if (name == "" || name.Contains("..") || !File.Exists(path)) { res.StatusCode = 404; return; }
+                if (name == "" || name.Contains("..") || !File.Exists(path)) { res.StatusCode = (int)HttpStatusCode.NotFound; return; }
                 body = File.ReadAllBytes(path);
                 res.ContentType = name.EndsWith(".html") ? "text/html; charset=utf-8"
                     : name.EndsWith(".txt") ? "text/plain; charset=utf-8" : "application/octet-stream";
@@ -65,7 +65,7 @@ namespace Server
                 {
                     if (e is TargetInvocationException) e = e.InnerException;
                     Console.Error.WriteLine(e.Message);
-                    res.StatusCode = 500;
+                    res.StatusCode = (int)HttpStatusCode.InternalServerError;
                     body = Envelope(w =>
                     {
                         w.WriteStartElement("soap", "Fault", SoapNS);
