@@ -578,8 +578,7 @@ namespace Client
                 }
                 else
                 {
-                    Rectangle node1 = node.Bounds;
-                    return (node1.X) / 2 + 1;
+                    return node.Bounds.X / 2 + 1;
                 }
             }
             else

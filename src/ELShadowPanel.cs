@@ -72,20 +72,20 @@ namespace Client
 		{
 			base.OnPaint(e);
 			Graphics g = e.Graphics;
-			TextureBrush brown = new TextureBrush(shadowDown,WrapMode.Tile);
-			TextureBrush brol = new TextureBrush(shadowLeft,WrapMode.Tile);
+			TextureBrush brushDown = new TextureBrush(shadowDown,WrapMode.Tile);
+			TextureBrush brushLeft = new TextureBrush(shadowLeft,WrapMode.Tile);
 			// Move the tile origin to the strip's top so the image rows line up with the bottom
 			// strip; the left strip already starts at x 0.
-			brown.TranslateTransform(0.0f,(float)(this.Height - shadowSize));
-			brol.TranslateTransform(0.0f,0.0f);
+			brushDown.TranslateTransform(0.0f,(float)(this.Height - shadowSize));
+			brushLeft.TranslateTransform(0.0f,0.0f);
 			// For example, a 200x100 panel gives bottom strip (17,85,168,15) and left strip
 			// (0,17,15,68); sizes below 32 make these widths negative.
 			Rectangle recd = new Rectangle(shadowSize + shadowMargin , this.Height - shadowSize , this.Width - (shadowSize*2+shadowMargin) , shadowSize );
 			Rectangle recl = new Rectangle(0 , shadowSize + shadowMargin , shadowSize , this.Height - (shadowSize*2 + shadowMargin));
 			Rectangle newRec = new Rectangle(0,0,0,0);
 			
-			g.FillRectangle(brown,recd);
-			g.FillRectangle(brol,recl);
+			g.FillRectangle(brushDown,recd);
+			g.FillRectangle(brushLeft,recl);
 			g.DrawImage(shadowTopLeft,new Rectangle(0 , shadowMargin , shadowSize, shadowSize));
 			g.DrawImage(shadowDownRight, new Rectangle(this.Width - shadowSize , this.Height - shadowSize , shadowSize , shadowSize));
 			g.DrawImage(shadowDownLeft , new Rectangle(shadowMargin , this.Height - shadowSize , shadowSize, shadowSize));
@@ -104,8 +104,8 @@ namespace Client
 			Pen mypen = new Pen(BorderColor);
 			g.DrawRectangle(mypen, shadowSize , 0 , newRec.Width , newRec.Height);
 			
-			brown.Dispose();
-			brown = null;
+			brushDown.Dispose();
+			brushDown = null;
 			
 		}
 		//repaint the shadow when resized or moved

@@ -312,20 +312,20 @@ namespace Client
 
         Boolean isAllChildrenUnchecked(TreeNode node)
         {
-            Boolean allChecked = false;
+            Boolean allUnchecked = false;
             if (node.Parent != null && node.Parent.Checked)
             {
-                allChecked = true;
+                allUnchecked = true;
                 foreach (TreeNode n in node.Parent.Nodes)
                 {
                     if (n.Checked)
                     {
-                        allChecked = false;
+                        allUnchecked = false;
                         break;
                     }
                 }
             }
-            return allChecked;
+            return allUnchecked;
         }
         void OnCheckNode(TreeNode node)
         {

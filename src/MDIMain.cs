@@ -51,8 +51,8 @@ namespace Client
                 private ToolStripMenuItem msiEnglish;
         private ToolStripMenuItem msiWindow;
             private ToolStripMenuItem msiCascade;
-            private ToolStripMenuItem msiHorizontal;
-            private ToolStripMenuItem msiVertical;
+            private ToolStripMenuItem msiTileVertical;
+            private ToolStripMenuItem msiTileHorizontal;
             private ToolStripMenuItem msiCloseAll;
         private ToolStripMenuItem msiHelp;
             private ToolStripMenuItem msiInfo;
@@ -457,15 +457,15 @@ namespace Client
             msiCascade = new ToolStripMenuItem(Localizable.MenuItems.Cascade[Localizable.lang],
                 Image.FromStream(a.GetManifestResourceStream("Client.Resources.application_double.png")),
                 new EventHandler(OnCascade));
-            msiHorizontal = new ToolStripMenuItem(Localizable.MenuItems.Vertical[Localizable.lang],
+            msiTileVertical = new ToolStripMenuItem(Localizable.MenuItems.Vertical[Localizable.lang],
                 Image.FromStream(a.GetManifestResourceStream("Client.Resources.application_tile_horizontal.png")),
-                new EventHandler(OnHorizontal));
-            msiVertical = new ToolStripMenuItem(Localizable.MenuItems.Horizontal[Localizable.lang],
+                new EventHandler(OnTileVertical));
+            msiTileHorizontal = new ToolStripMenuItem(Localizable.MenuItems.Horizontal[Localizable.lang],
                 Image.FromStream(a.GetManifestResourceStream("Client.Resources.application_tile_vertical.png")),
-                new EventHandler(OnVertical));
+                new EventHandler(OnTileHorizontal));
             msiCloseAll = new ToolStripMenuItem(Localizable.MenuItems.CloseAll[Localizable.lang],
                 null, new EventHandler(OnCloseAll));
-            msiWindow.DropDownItems.AddRange(new ToolStripMenuItem[] { msiCascade, msiHorizontal, msiVertical });
+            msiWindow.DropDownItems.AddRange(new ToolStripMenuItem[] { msiCascade, msiTileVertical, msiTileHorizontal });
             msiWindow.DropDownItems.Add("-");
             msiWindow.DropDownItems.Add(msiCloseAll);
             #endregion MenuItem 'Окно' CTRL+SHIFT+W
@@ -757,15 +757,11 @@ namespace Client
         {
             this.LayoutMdi(MdiLayout.Cascade);
         }
-        /// <summary>
-        /// The captions are crossed on purpose. msiHorizontal is labelled with the Vertical string
-        /// and runs TileVertical, and msiVertical does the reverse.
-        /// </summary>
-        private void OnHorizontal(object sender, EventArgs e)
+        private void OnTileVertical(object sender, EventArgs e)
         {
             this.LayoutMdi(MdiLayout.TileVertical);
         }
-        private void OnVertical(object sender, EventArgs e)
+        private void OnTileHorizontal(object sender, EventArgs e)
         {
             this.LayoutMdi(MdiLayout.TileHorizontal);
         }
@@ -1093,7 +1089,7 @@ namespace Client
                 frmStart.CbShowNewDocList = this.ShowNewDocListForm;
                 frmStart.CbShowDocList = this.ShowSearchDocListForm;
                 frmStart.CbShowHistory = this.ShowHistoryForm;
-                frmStart.CbActiveMdiChild = this.IsActiveMdiChild;
+                frmStart.CbActiveMdiChild = this.GetActiveMdiChild;
                 frmStart.CbLogin = this.Login;
                 frmStart.CbShowLinkedDocsForm = this.ShowLinkedDocsForm;
                 frmStart.CbShowAddToFavoriteForm = this.ShowAddToFavoriteForm;
@@ -1455,7 +1451,7 @@ namespace Client
             frmUserLicence.ShowDialog();
             frmUserLicence.Activate();
         }
-        public Form IsActiveMdiChild()
+        public Form GetActiveMdiChild()
         {
             return ActiveMdiChild;
         }
@@ -1754,7 +1750,7 @@ namespace Client
                 int index = 0;
                 while (index < MdiChildren.Length)
                 {
-                    if (MdiChildren[index] == (Form)form)
+                    if (MdiChildren[index] == form)
                         break;
                     index++;
                 }
@@ -1868,7 +1864,7 @@ namespace Client
             // the numbered window entries always follow the second separator. MenuWatcher's count
             // check relies on this layout.
             msiWindow.DropDownItems.Clear();
-            msiWindow.DropDownItems.AddRange(new ToolStripMenuItem[] { msiCascade, msiHorizontal, msiVertical });
+            msiWindow.DropDownItems.AddRange(new ToolStripMenuItem[] { msiCascade, msiTileVertical, msiTileHorizontal });
             msiWindow.DropDownItems.Add("-");
             msiWindow.DropDownItems.Add(msiCloseAll);
             if (MdiChildren.Length > 0)

@@ -22,10 +22,7 @@ namespace Client
 
         public void SetParent(Form parent){}
 
-        /// <summary>
-        /// Holds the shadow's location, not a size.
-        /// </summary>
-        private Point shadowSize = new Point(10, 10);
+        private Point shadowLocation = new Point(10, 10);
         private int sX, sY;
 
         /// <summary>
@@ -37,8 +34,8 @@ namespace Client
             sX = x;
             sY = y;
 
-            shadowSize = Location;
-            shadowSize.Offset(x, y);
+            shadowLocation = Location;
+            shadowLocation.Offset(x, y);
         }
 
         #endregion
@@ -61,7 +58,7 @@ namespace Client
                 SetParent();
             
             // The shadow is shown before the form itself.
-            lfs.Show(shadowSize);
+            lfs.Show(shadowLocation);
             base.Show();
         }
 
@@ -70,9 +67,9 @@ namespace Client
             // Before the first Show there is no shadow to move.
             if (lfs != null)
             {
-                shadowSize = Location;
-                shadowSize.Offset(sX, sY);
-                lfs.Location = shadowSize;
+                shadowLocation = Location;
+                shadowLocation.Offset(sX, sY);
+                lfs.Location = shadowLocation;
             }
             base.OnLocationChanged(e);
         }

@@ -512,16 +512,16 @@ namespace Client {
 	        // The resource prefix comes from the entry point's namespace, so the images load only
 	        // when the running executable's namespace matches the one the resources were embedded
 	        // under; a missing resource makes GetManifestResourceStream return null.
-	        string assemblyName = myAssembly.EntryPoint.ReflectedType.Namespace;
+	        string resourceNamespace = myAssembly.EntryPoint.ReflectedType.Namespace;
             //Кнопки
-            elButtonAddTab1.Image    = Image.FromStream(myAssembly.GetManifestResourceStream(assemblyName + ".Resources.Add_16x16.png"));
-            elButtonCancelTab1.Image = Image.FromStream(myAssembly.GetManifestResourceStream(assemblyName + ".Resources.Cancel_16x16.png"));
-            elButtonClearTab1.Image  = Image.FromStream(myAssembly.GetManifestResourceStream(assemblyName + ".Resources.broom.png"));
+            elButtonAddTab1.Image    = Image.FromStream(myAssembly.GetManifestResourceStream(resourceNamespace + ".Resources.Add_16x16.png"));
+            elButtonCancelTab1.Image = Image.FromStream(myAssembly.GetManifestResourceStream(resourceNamespace + ".Resources.Cancel_16x16.png"));
+            elButtonClearTab1.Image  = Image.FromStream(myAssembly.GetManifestResourceStream(resourceNamespace + ".Resources.broom.png"));
             //Кнопки очистки полей
             bClearQuickSearch.Image = 
             elButtonClearTextBoxAND.Image = 
             elButtonClearTextBoxExact.Image = 
-            elButtonClearTextBoxOR.Image = Image.FromStream(myAssembly.GetManifestResourceStream(assemblyName + ".Resources.broom.png"));
+            elButtonClearTextBoxOR.Image = Image.FromStream(myAssembly.GetManifestResourceStream(resourceNamespace + ".Resources.broom.png"));
             // Both field panels share the highlight colour so the two tabs look alike.
             panel1.BackColor = 
             panel2.BackColor = Global.ELHighLightColor;

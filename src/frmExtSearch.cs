@@ -1359,13 +1359,12 @@ namespace Client
 
         /// <summary>
         /// The picker starts from Txt, then from OTxt, then from nothing. The result is stored in
-        /// the field chosen by the radio button, and the other field is set to null. The local
-        /// variable named query hides the query field, so this.query is used for the field.
+        /// the field chosen by the radio button, and the other field is set to null.
         /// </summary>
         private void elLKeywordsRes_Click(object sender, EventArgs e)
         {
 
-            string query = "";
+            string keywords = "";
             if (this.query.Txt != null && this.query.Txt != "")
             {
                 this.frmAddKeyword.SetKeywords(this.query.Txt);
@@ -1380,17 +1379,17 @@ namespace Client
             }
             if (DialogResult.OK == this.frmAddKeyword.ShowDialog())
             {
-                query = this.frmAddKeyword.GetQueryResult();
-                DisplayKeywords(query);    
+                keywords = this.frmAddKeyword.GetQueryResult();
+                DisplayKeywords(keywords);    
                 if (rbKeywordRus.Checked)
                 {
-                    this.query.Txt = query;
+                    this.query.Txt = keywords;
                     this.query.OTxt = null;
                 }
                 else
                 {
                     this.query.Txt = null;
-                    this.query.OTxt = query;
+                    this.query.OTxt = keywords;
                 }
             }
         }

@@ -621,9 +621,7 @@ namespace Client
             {
                 public int Compare(DocLinkItem x, DocLinkItem y)
                 {
-                    int namex = x.DocId;
-
-                    return Tools.CompareStrings(namex.ToString(), y.DocId.ToString());
+                    return Tools.CompareStrings(x.DocId.ToString(), y.DocId.ToString());
                 }
             }
         }

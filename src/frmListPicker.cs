@@ -106,9 +106,9 @@ namespace Client
         public override List<int> GetResult()
         {
             List<int> result = new List<int>();
-            foreach (ELListBoxItem id in elListBox1.SelectedItems)
+            foreach (ELListBoxItem item in elListBox1.SelectedItems)
             {
-                result.Add(id.Id);
+                result.Add(item.Id);
             }
 
             return result;

@@ -507,16 +507,16 @@ namespace Client
                 RazdelItem thematic = Global.SpravRazdel.GetItemById(tind[index - dtind.Count - jind.Count]);
                 composition.ConvertToThemItem(this.editedItemIndex, thematic, listBox1.GetItemText(listBox1.SelectedItem));
             }
-            string qwert = "";
+            string text = "";
             foreach (CompositionItem comp in composition.Items)
             {
-                qwert += comp.Value;
+                text += comp.Value;
             }
             // This flag must be cleared before Text is assigned. The TextChanged event raised by
             // the assignment then only resets the flag, so the text set here is not analysed again
             // as new typing.
             this.toProceed = false;
-            textBox1.Text = qwert.TrimStart();
+            textBox1.Text = text.TrimStart();
             // Puts the caret right after the inserted suggestion text. If that text is not found,
             // IndexOf returns -1 and the caret lands at the suggestion length minus one.
             textBox1.SelectionStart = textBox1.Text.IndexOf(listBox1.GetItemText(listBox1.SelectedItem)) + listBox1.GetItemText(listBox1.SelectedItem).Length;
@@ -1697,28 +1697,27 @@ namespace Client
             else
             {
                 #region проверка важного элемента - разделение итемов (текущего) по пробелам и проверка на доп варианты
-                string qwert = this.composition.Items[index].Value;
-                string[] qwerty = qwert.Split(' ');
-                qwert = qwerty[qwerty.Length - 1];
+                string[] words = this.composition.Items[index].Value.Split(' ');
+                string lastWord = words[words.Length - 1];
                 string newItVal = this.composition.Items[index].Value;
                 this.HideShadowPanel();
-                if (qwert.Length > 2 && QuickSearchTools.EntriesIntoSpravName(qwert))
+                if (lastWord.Length > 2 && QuickSearchTools.EntriesIntoSpravName(lastWord))
                 {
-                    newItVal = newItVal.Substring(0, newItVal.Length - qwert.Length);
+                    newItVal = newItVal.Substring(0, newItVal.Length - lastWord.Length);
                     this.composition.EditItem(index, newItVal);
                     this.composition.Items.Add(new CompositionItem(SearchQueryField.Keywords,
-                        this.composition.Items[index].StartIndex + this.composition.Items[index].Value.Length, qwert, 0));
-                    this.Prompting(index + 1, qwert);
+                        this.composition.Items[index].StartIndex + this.composition.Items[index].Value.Length, lastWord, 0));
+                    this.Prompting(index + 1, lastWord);
                 }
                 else
                 {
                     //если было введено ключевое слово с пробелом:
-                    if (qwert.Length == 0)
+                    if (lastWord.Length == 0)
                     {
                         this.composition.ConvertValues(index);
                     }
 
-                    if (qwert.Length > 2)
+                    if (lastWord.Length > 2)
                     {
                         // A last word longer than 2 characters that matches nothing is merged back
                         // into the preceding keywords.
@@ -1749,9 +1748,8 @@ namespace Client
 
             if (this.composition.Items[index].Value.Trim().Length > 2)
             {
-                string qwert = this.composition.Items[index].Value;
-                string[] qwerty = qwert.Split(' ');
-                if (qwerty[qwerty.Length - 1].Length == 0)
+                string[] words = this.composition.Items[index].Value.Split(' ');
+                if (words[words.Length - 1].Length == 0)
                 {
                     this.composition.ConvertValues(index);
                 }
@@ -1992,8 +1990,8 @@ namespace Client
                     // afterwards so history stores the query as entered.
                     if (sq.Txt != null || sq.OTxt != null)
                     {
-                        string oTxt = sq.Txt;
-                        string txt = sq.OTxt;
+                        string txt = sq.Txt;
+                        string oTxt = sq.OTxt;
                         string name = sq.Name;
                         string oname = sq.OName;
                         if (sq.Txt != null)
@@ -2013,8 +2011,8 @@ namespace Client
                                 result.Add(item);
                         res.Items = result.ToArray();
                         res.TotalDocs = result.Count;
-                        sq.Txt = oTxt;
-                        sq.OTxt = txt;
+                        sq.Txt = txt;
+                        sq.OTxt = oTxt;
                         sq.Name = name;
                         sq.OName = oname;
                     }
