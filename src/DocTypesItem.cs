@@ -65,8 +65,7 @@ namespace Client
 
                 while (file.Peek() >= 0)
                 {
-                    string line = "";
-                    line = file.ReadLine();
+                    string line = file.ReadLine();
                     // Blank lines are skipped rather than treated as damage.
                     if (line.Length != 0)
                     {

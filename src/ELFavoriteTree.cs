@@ -927,12 +927,9 @@ namespace Client
             TreeNode nodeAtDrop = GetNodeAt(point);
             TreeNode nodeAtDrag = (TreeNode)e.Data.GetData(typeof(TreeNode));
 
-            Boolean isFolder1 = false;
-            Boolean isFolder2 = false;
-
             //всегда > 0 (всегда есть родитель)
-            isFolder1 = ToInt(nodeAtDrop.Tag) >= 0;
-            isFolder2 = ToInt(nodeAtDrag.Tag) >= 0;
+            Boolean isFolder1 = ToInt(nodeAtDrop.Tag) >= 0;
+            Boolean isFolder2 = ToInt(nodeAtDrag.Tag) >= 0;
 
             DragType dragType = DragType.MoveFolder;
 
@@ -1132,9 +1129,7 @@ namespace Client
         {
             const int WM_MOUSEWHEEL = 0x020A;
             int msgWheelDir;
-            int msg = m.Msg;
-
-            switch (msg)
+            switch (m.Msg)
             {
                 // Wheel messages never reach base.WndProc, so the native scrolling does not
                 // happen.

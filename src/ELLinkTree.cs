@@ -277,8 +277,7 @@ namespace Client
             // Convert.ToInt32 returns 0 for null, so a missing Tag also gives 0.
             try
             {
-                int result = Convert.ToInt32(o);
-                return result;
+                return Convert.ToInt32(o);
             }
             catch (Exception)
             {

@@ -73,10 +73,9 @@ namespace Client
             Font font = Font;
             SizeF windowSize = new SizeF(Width, Height);
             SizeF textSize = e.Graphics.MeasureString(Text, font);
-            SizeF sizeDif = new SizeF();
             // Centres the text. Example: a 100x30 panel with 40x14 text gives an offset of (30,
             // 8).
-            sizeDif = SizeF.Subtract(windowSize, textSize);
+            SizeF sizeDif = SizeF.Subtract(windowSize, textSize);
             e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
             e.Graphics.DrawString(Text, font, new SolidBrush(ForeColor), (int)(sizeDif.Width / 2), (int)(sizeDif.Height / 2));
         }

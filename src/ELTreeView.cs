@@ -182,8 +182,7 @@ namespace Client
         {
             try
             {
-                int i = Convert.ToInt32(o);
-                return i;
+                return Convert.ToInt32(o);
             }
             catch (Exception)
             {

@@ -158,7 +158,6 @@ namespace Client
                 // attaches documents to it.
                 while (sr.Peek() >= 0)
                 {
-                    line = "";
                     line = sr.ReadLine();
                     if (line.Length == 0) continue;
                     values = line.Split('|');
@@ -179,7 +178,6 @@ namespace Client
 
                 while (sr.Peek() >= 0)
                 {
-                    line = "";
                     line = sr.ReadLine();
                     if (line.Length == 0) continue;
                     values = line.Split('|');

@@ -631,8 +631,7 @@ namespace Client
 
                 while (f.Peek() >= 0)
                 {
-                    string s = "";
-                    s = f.ReadLine();
+                    string s = f.ReadLine();
                     if (s.Length != 0)
                     {
                         string[] prop;

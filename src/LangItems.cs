@@ -50,7 +50,6 @@ namespace Client
                 String[] parts;
                 while (sr.Peek() >= 0)
                 {
-                    str = "";
                     str = sr.ReadLine();
                     // Blank lines are skipped, and lines with no "|" are ignored rather than
                     // treated as errors.

@@ -1972,8 +1972,7 @@ namespace Client
         /// <param name="thematics"></param>
         public int[] OptimizeThematics(int[] thematics)
         {
-            int[] opThem = thematics;
-            return opThem;
+            return thematics;
         }
 
         private void MDIMain_Move(object sender, EventArgs e)

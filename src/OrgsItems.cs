@@ -44,8 +44,7 @@ namespace Client
                 sr = new StreamReader(path);
                 while (sr.Peek() >= 0)
                 {
-                    string s = "";
-                    s = sr.ReadLine();
+                    string s = sr.ReadLine();
                     if (s.Length != 0)
                     {
                         // Each line is "id|name|oname"; lines with fewer than three fields are

@@ -54,7 +54,6 @@ namespace Client
 
                 while (sr.Peek() >= 0)
                 {
-                    line = "";
                     line = sr.ReadLine();
 
                     if (line.Length != 0)

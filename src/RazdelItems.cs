@@ -63,8 +63,7 @@ namespace Client
                 sr = new StreamReader(path);
                 while (sr.Peek() >= 0)
                 {
-                    string str = "";
-                    str = sr.ReadLine();
+                    string str = sr.ReadLine();
                     if (str.Length > 0)
                     {
                         string[] s = str.Split('|');

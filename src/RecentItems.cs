@@ -126,7 +126,6 @@ namespace Client
 				string str;
 				while (rd.Peek() >= 0)
 				{
-					str = "";
 					str = rd.ReadLine();
 					if (str.Length == 0) continue;
 					string[] strs = str.Split('|');

@@ -64,7 +64,6 @@ namespace Client
                 string str;
                 while (file.Peek() >= 0)
                 {
-                    str = "";
                     str = file.ReadLine();
                     if (str.Length != 0)
                     {

@@ -37,9 +37,8 @@ namespace Client
             {
                 while (stream.Peek() >= 0)
                 {
-                    string s = "";
                     int Index = 0;
-                    s = stream.ReadLine();
+                    string s = stream.ReadLine();
                     if (s.Length > 0)
                     {
                         Index = s.LastIndexOf('=');

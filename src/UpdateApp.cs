@@ -85,8 +85,7 @@ namespace Client
                 if (state == 1  &&  File.Exists(_localFile))
                 {
                     StreamReader sr = new StreamReader(_localFile);
-                    string newVer = "";
-                    newVer = sr.ReadLine();
+                    string newVer = sr.ReadLine();
                     sr.Close();
 
 

@@ -1422,8 +1422,7 @@ namespace Client
         {
             try
             {
-                int msg = m.Msg;
-                if (msg == WM_SYSCOMMAND)
+                if (m.Msg == WM_SYSCOMMAND)
                 {
                     if (m.WParam == (IntPtr)SC_RESTORE)
                     {

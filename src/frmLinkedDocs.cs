@@ -2169,8 +2169,7 @@ namespace Client
         {
             try
             {
-                int msg = m.Msg;
-                if (msg == WM_SYSCOMMAND)
+                if (m.Msg == WM_SYSCOMMAND)
                 {
                     // Only these two commands set the flag. Minimize is declared but not checked
                     // here.

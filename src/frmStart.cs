@@ -546,8 +546,7 @@ namespace Client
             buttonOK.Enabled = false;
             SetLocal();
             SetFont();
-            System.Drawing.Color LinkColor = new System.Drawing.Color();
-            LinkColor = Global.ELActiveLinkColor;
+            System.Drawing.Color LinkColor = Global.ELActiveLinkColor;
             #region Отображение последних документов
             SetActiveRecents();
             #endregion

@@ -1880,10 +1880,9 @@ namespace Client
         {
             try
             {
-                int msg = m.Msg;
                 // A restore or maximize system command sets isStateChanged. Minimize is not
                 // flagged. The message is always passed on to the base handler.
-                if (msg == WM_SYSCOMMAND)
+                if (m.Msg == WM_SYSCOMMAND)
                 {
                     if ((int)m.WParam == SC_RESTORE)
                     {
