@@ -1427,7 +1427,8 @@ namespace Client
         }
         public void ShowSupportForm()
         {
-            frmStart.Close();
+            if (frmStart != null)
+                frmStart.Close();
             if (frmSupport == null || frmSupport.IsDisposed)
             {
                 frmSupport = new frmSupport();

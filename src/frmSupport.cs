@@ -29,7 +29,9 @@ namespace Client
         private void frmSupport_Load(object sender, EventArgs e)
         {
             Text = Localizable.frmSupport.Title[Localizable.lang];
-            webBrowser1.Url = new Uri(Global.SupportURL);
+            // The address comes with the login; before one the page stays empty.
+            if (Global.SupportURL != null)
+                webBrowser1.Url = new Uri(Global.SupportURL);
         }
 
         #region Windows Form Designer generated code

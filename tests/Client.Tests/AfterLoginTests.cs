@@ -53,7 +53,7 @@ namespace Client.Tests
         }
 
         [Fact]
-        public void GlossaryOpensWhenTheLoginWasCancelled()
+        public void GlossaryAndSupportOpenWhenTheLoginWasCancelled()
         {
             using (MainWindow window = new MainWindow(null, new string[] { null }))
             {
@@ -62,6 +62,13 @@ namespace Client.Tests
                 frmGlossary glossary = window.Main.MdiChildren.OfType<frmGlossary>().Single();
                 // its search box as wide as the form makes it
                 Assert.Equal(200, ((ToolStripTextBox)FormHelpers.Find<ToolStrip>(glossary).Items["toolStripTextBox1"]).TextBox.Width);
+                Exception thrown = null;
+                ThreadExceptionEventHandler fault = (s, e) => thrown = e.Exception;
+                Application.ThreadException += fault;
+                try { window.Main.ShowSupportForm(); }
+                finally { Application.ThreadException -= fault; }
+                Assert.Null(thrown);
+                Assert.Single(window.Main.MdiChildren.OfType<frmSupport>());
             }
         }
 
