@@ -64,11 +64,11 @@ namespace Client
 
         protected override void OnLocationChanged(EventArgs e)
         {
+            shadowLocation = Location;
+            shadowLocation.Offset(sX, sY);
             // Before the first Show there is no shadow to move.
             if (lfs != null)
             {
-                shadowLocation = Location;
-                shadowLocation.Offset(sX, sY);
                 lfs.Location = shadowLocation;
             }
             base.OnLocationChanged(e);
