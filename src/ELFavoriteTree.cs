@@ -294,7 +294,8 @@ namespace Client
         /// </summary>
         public void DeleteFolder()
         {
-            if (SelectedNode != null)
+            // The first folder is never deleted, so its entries keep their SpravControl links.
+            if (SelectedNode != null && Nodes[0] != SelectedNode)
             {
                 // A document entry (Tag "-id") takes only its own SpravControl link, in its parent
                 // folder, with it.
@@ -419,9 +420,9 @@ namespace Client
                 }
             }
 
-            // node.Parent must exist. Entries need their folder id so that
-            // RemoveSearchResultItemById can find them.
-            int parentId = ToInt(node.Parent.Tag);
+            // Entries need their folder id so that RemoveSearchResultItemById can find them. A
+            // folder added at the top level has no parent node.
+            int parentId = node.Parent == null ? 0 : ToInt(node.Parent.Tag);
             int id = ToInt(node.Tag);
 
             //удаляем данный узел
@@ -429,6 +430,8 @@ namespace Client
             node.Remove();
             if (id > 0)
             {
+                // The folder's SpravControl links go with it, also those of a subfolder.
+                Global.SpravControl.OnParentDelete(list.GetItemById(id));
                 list.RemoveItemById(id);
             }
             else
@@ -858,9 +861,11 @@ namespace Client
 
             Point point = PointToClient(new Point(e.X, e.Y));
             TreeNode nodeAtDrop = GetNodeAt(point);
-            SelectedNode = nodeAtDrop;
-
             TreeNode nodeAtDrag = (TreeNode)e.Data.GetData(typeof(TreeNode));
+            // Empty space below the last node counts as the dragged node itself, where nothing
+            // moves.
+            if (nodeAtDrop == null) nodeAtDrop = nodeAtDrag;
+            SelectedNode = nodeAtDrop;
 
             //всегда > 0 (всегда есть родитель)
             Boolean isFolder1 = ToInt(nodeAtDrop.Tag) >= 0;
@@ -926,6 +931,9 @@ namespace Client
             Point point = PointToClient(new Point(e.X, e.Y));
             TreeNode nodeAtDrop = GetNodeAt(point);
             TreeNode nodeAtDrag = (TreeNode)e.Data.GetData(typeof(TreeNode));
+            // Empty space below the last node counts as the dragged node itself, where nothing
+            // moves.
+            if (nodeAtDrop == null) nodeAtDrop = nodeAtDrag;
 
             //всегда > 0 (всегда есть родитель)
             Boolean isFolder1 = ToInt(nodeAtDrop.Tag) >= 0;
@@ -1054,9 +1062,10 @@ namespace Client
                             FavoriteItem ff = list.GetItemById(oldParentId);
                             FavoriteItem tf = list.GetItemById(newParentId);
 
-                            // SpravControl is told about the folder change before the lists are
-                            // edited.
-                            Global.SpravControl.OnParentChange(ff, tf);
+                            // Only the moved document's own SpravControl link follows it, before the
+                            // lists are edited.
+                            OnControlItem control = Global.SpravControl.GetItem(itemFrom.Id, ff.Id);
+                            if (control != null) control.ChangeParentFolder(tf);
 
                             ff.SearchResultItems.Remove(itemFrom);
                             int pos = tf.SearchResultItems.IndexOf(itemTo);
@@ -1065,7 +1074,7 @@ namespace Client
                         else
                         {
 
-                            int folderFrom = ToInt(nodeAtDrag.Parent.Tag);
+                            int folderFrom = nodeAtDrag.Parent == null ? 0 : ToInt(nodeAtDrag.Parent.Tag);
                             nodeAtDrag.Remove();
                             nodeAtDrop.Nodes.Add(nodeAtDrag);
 
@@ -1091,7 +1100,9 @@ namespace Client
 
                                 ff.SearchResultItems.Add(item);
 
-                                Global.SpravControl.OnParentChange(tf, ff);
+                                // Only the moved document's own SpravControl link follows it.
+                                OnControlItem control = Global.SpravControl.GetItem(item.Id, tf.Id);
+                                if (control != null) control.ChangeParentFolder(ff);
                             }
 
                             nodeAtDrop.Expand();

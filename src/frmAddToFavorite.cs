@@ -162,8 +162,9 @@ namespace Client
             if (MessageBox.Show(msg, Localizable.frmAddToFavorite.Warning[Localizable.lang], MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 // For a folder, control items are notified while the folder can still be found,
-                // before DeleteFolder removes it. DeleteFolder itself handles a document entry.
-                if (elFavorite.IsSelectedNodeIsFolder() && Global.SpravControl.isContainingControlItem(Global.SpravFavorite.GetItemById((int)elFavorite.SelectedNode.Tag)))
+                // before DeleteFolder removes it. DeleteFolder itself handles a document entry and
+                // keeps the first folder.
+                if (elFavorite.IsSelectedNodeIsFolder() && elFavorite.SelectedNode != elFavorite.Nodes[0] && Global.SpravControl.isContainingControlItem(Global.SpravFavorite.GetItemById((int)elFavorite.SelectedNode.Tag)))
                 {
                     Global.SpravControl.OnParentDelete(Global.SpravFavorite.GetItemById((int)elFavorite.SelectedNode.Tag));
                 }
@@ -209,7 +210,7 @@ namespace Client
             FavoriteItem OldFav = null;
 
             //Узнать с чем связана - Индексная карта папка или Файла
-            if (Global.SpravControl.isContainingControlItem(Global.SpravFavorite.GetItemById(izScr)))
+            if (elFavorite.IsSelectedNodeIsFolder() && Global.SpravControl.isContainingControlItem(Global.SpravFavorite.GetItemById(izScr)))
             {
                 OldFav = Global.SpravFavorite.GetItemById(izScr);
             }

@@ -257,6 +257,96 @@ namespace Client.Tests
             }
         }
 
+        static FavoriteItem WatchedIn(FavoriteItem folder, params int[] docs)
+        {
+            if (folder.Id == 0) Global.SpravFavorite.AddItem(folder);
+            foreach (int id in docs)
+            {
+                folder.SearchResultItems.Add(Tools.DocEntryToSearchResultItem(Global.nc.GetDocument(id, false)));
+                Global.SpravControl.Items.Add(new OnControlItem(id, folder));
+            }
+            return folder;
+        }
+
+        static void Click(Form dlg, string button) { ((Button)dlg.Controls.Find(button, true)[0]).PerformClick(); }
+
+        [Fact]
+        public void OrganizeFavoritesDeletesAFolderMadeAtTheTopAndTheWatchesOfTheFoldersADeletedOneHolds()
+        {
+            using (MainWindow window = new MainWindow())
+            {
+                // document 5 watched in the first folder, 6 in "Суды" inside "Налоги"
+                FavoriteItem first = WatchedIn(Global.SpravFavorite.GetItems()[0], 5);
+                FavoriteItem taxes = WatchedIn(new FavoriteItem { Name = "Налоги", IsFolder = true, ParentId = first.Id });
+                FavoriteItem courts = WatchedIn(new FavoriteItem { Name = "Суды", IsFolder = true, ParentId = taxes.Id }, 6);
+
+                window.Reply = DialogResult.Yes;
+                InDialog<frmAddToFavorite>(() => window.Main.ShowAddToFavoriteForm(null), dlg =>
+                {
+                    ELFavoriteTree tree = FormHelpers.Find<ELFavoriteTree>(dlg);
+                    // a right click below the folders, then Create folder: a folder at the top,
+                    // which Delete deletes
+                    Raise(tree, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 5, tree.ClientSize.Height - 5, 0));
+                    Click(dlg, "elButton3");
+                    tree.SelectedNode.EndEdit(false);
+                    Assert.Equal(2, tree.Nodes.Count);
+                    Click(dlg, "elButton5");
+                    Assert.Equal(1, tree.Nodes.Count);
+                    // Rename on a document starts its edit
+                    tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => "-5".Equals(n.Tag));
+                    Click(dlg, "elButton4");
+                    tree.SelectedNode.EndEdit(true);
+                    // Delete on the first folder keeps it
+                    tree.SelectedNode = tree.Nodes[0];
+                    Click(dlg, "elButton5");
+                    // the Delete key on "Налоги"
+                    tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Налоги");
+                    Raise(tree, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+                });
+                Assert.Equal(3, window.Messages.Count);
+                Assert.NotNull(Global.SpravControl.GetItem(5, first.Id));
+                Assert.Null(Global.SpravFavorite.GetItemById(courts.Id));
+                Assert.Null(Global.SpravControl.GetItem(6, courts.Id));
+            }
+        }
+
+        // A node dragged to a point of the tree and dropped there.
+        static void Drag(ELFavoriteTree tree, TreeNode node, Point to)
+        {
+            Point screen = tree.PointToScreen(to);
+            DragEventArgs e = new DragEventArgs(new DataObject(node), 0, screen.X, screen.Y, DragDropEffects.Move, DragDropEffects.Move);
+            Raise(tree, "OnDragOver", e);
+            Raise(tree, "OnDragDrop", e);
+        }
+
+        [Fact]
+        public void DraggingInOrganizeFavoritesMovesADocumentWithItsOwnWatchAndAFolderFromTheTop()
+        {
+            using (MainWindow window = new MainWindow())
+            {
+                // documents 5 and 6 watched in the first folder; "Налоги" at the top
+                FavoriteItem first = WatchedIn(Global.SpravFavorite.GetItems()[0], 5, 6);
+                FavoriteItem taxes = WatchedIn(new FavoriteItem { Name = "Налоги", IsFolder = true });
+
+                InDialog<frmAddToFavorite>(() => window.Main.ShowAddToFavoriteForm(null), dlg =>
+                {
+                    ELFavoriteTree tree = FormHelpers.Find<ELFavoriteTree>(dlg);
+                    TreeNode top = tree.Nodes[1];
+                    // dropped on the empty space below the folders, it stays
+                    Drag(tree, top, new Point(5, tree.ClientSize.Height - 5));
+                    Assert.Same(top, tree.Nodes[1]);
+                    // document 5 into "Налоги", then "Налоги" into the first folder
+                    Drag(tree, tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => "-5".Equals(n.Tag)), new Point(top.Bounds.X + 5, top.Bounds.Y + 2));
+                    Drag(tree, top, new Point(tree.Nodes[0].Bounds.X + 5, tree.Nodes[0].Bounds.Y + 2));
+                    Assert.Same(tree.Nodes[0], top.Parent);
+                });
+                Assert.Equal(first.Id, taxes.ParentId);
+                Assert.Equal(5, taxes.SearchResultItems.Single().Id);
+                Assert.NotNull(Global.SpravControl.GetItem(5, taxes.Id));
+                Assert.NotNull(Global.SpravControl.GetItem(6, first.Id));
+            }
+        }
+
         [Fact]
         public void LinkedDocumentsOfAGroupAreShownInTheSortOrder()
         {
